@@ -1,11 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using GracesGames;
-using Gesture_Player;
 using System;
-using Networking;
-using GestureResources.Scripts.Utilities;
 public partial class GameUI : MonoBehaviour
 {
     
