@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>One run of the game from the start, with its own PlayerPrefs file and its printed lines.</summary>
+public sealed class Game
+{
+    public readonly List<string> Output = new List<string>();
+    public readonly string PrefsPath;
+    readonly Host host;
+
+    public Game(string prefsPath = null, Action<string> setUp = null)
+    {
+        PrefsPath = prefsPath ?? Path.Combine(Path.GetTempPath(), "dogcare-test-" + Guid.NewGuid().ToString("N") + ".json");
+        PlayerPrefs.Path = PrefsPath;
+        Engine.Print = Output.Add;
+        Engine.Errors.Clear();
+        Engine.QuitRequested = false;
+        Time.timeScale = 1;
+        host = new Host();
+    }
+
+    public Game Do(params string[] lines)
+    {
+        foreach (var line in lines) host.Execute(line);
+        Assert.Empty(Engine.Errors);
+        return this;
+    }
+
+    /// <summary>The line that `show NAME` prints.</summary>
+    public string Show(string name)
+    {
+        Do("show " + name);
+        return Output.Last();
+    }
+
+    public static T Find<T>() where T : Component =>
+        Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).First(c => c != null);
+}
