@@ -79,26 +79,26 @@ public static class Scenes
         var canvas = Obj("Canvas");
         var splash = Obj("Splash", canvas).AddComponent<Splash>();
         Fill(splash, canvas);
-        Cam("Main Camera", null, new Vector3(0, 1, -10), Vector3.zero);
+        Cam("MainCamera", null, new Vector3(0, 1, -10), Vector3.zero);
     }
 
     static void MainMenuScene()
     {
         var canvas = Obj("Canvas");
-        var camera = Cam("Main Camera", null, new Vector3(0, 1, -10), Vector3.zero);
+        var camera = Cam("MainCamera", null, new Vector3(0, 1, -10), Vector3.zero);
         var menu = Obj("MainMenu", canvas).AddComponent<MainMenu>();
         menu.Admob = Obj("Admob", canvas);
         menu.Admob.AddComponent<AppodealDemo>();
         foreach (var name in new[] { "Rate", "MoreApps", "Play", "ButtonsMoveSound" }) Plain(name, canvas);
-        Fill(menu, canvas, new Dictionary<string, int> { ["ChestReward"] = 2 });
+        Fill(menu, canvas, new Dictionary<string, int> { ["ChestReward"] = 2, ["RewardCollectTeller"] = 1 });
+        menu.RewardCollectTeller.transform.GetChild(0).gameObject.SetActive(true);
         foreach (var hidden in new[] { menu.QuitDialouge, menu.Loading, menu.SettingBOff, menu.ChestReward, menu.RewardCollectTeller }) hidden.SetActive(false);
         var ui = Obj("UIManager", canvas).AddComponent<UIManager>();
         ui.dailyRewardController = Obj("DailyRewardController", canvas).AddComponent<DailyRewardController>();
         ui.ChestReward = menu.ChestReward;
         ui.MenuDogCam = menu.MenuDogCam;
-        Fill(ui, canvas, new Dictionary<string, int> { ["RewardCollect"] = 1 });
-        ui.RewardCollect.SetActive(false);
-        ui.RewardCollect.transform.GetChild(0).gameObject.SetActive(true);
+        ui.RewardCollect = menu.RewardCollectTeller;
+        Fill(ui, canvas);
     }
 
     /// <summary>Where things stand in GamePlay: the lobby rig in the middle, the ten dog areas in a row

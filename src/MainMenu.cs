@@ -148,7 +148,7 @@ public class MainMenu : MonoBehaviour
 		GameObject.Find("Rate").GetComponent<Animator>().SetBool("Rating", false);
 		GameObject.Find("MoreApps").GetComponent<Animator>().SetBool("More", false);
 		GameObject.Find("Play").GetComponent<Animator>().SetBool("Play", false);
-		NoAdsButton.GetComponent<Animator>().SetBool("noads", false);
+		NoAdsButton.GetComponent<Animator>().SetBool("Noads", false);
 		LoadingView.GetComponent<Animator>().SetBool("Load", false);
 		MenuDog.SetActive(false);
 		MenuDog1.SetActive(false);

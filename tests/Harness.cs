@@ -14,7 +14,7 @@ public sealed class Game
     public readonly string PrefsPath;
     readonly Host host;
 
-    public Game(string prefsPath = null, Action<string> setUp = null)
+    public Game(string prefsPath = null)
     {
         PrefsPath = prefsPath ?? Path.Combine(Path.GetTempPath(), "dogcare-test-" + Guid.NewGuid().ToString("N") + ".json");
         PlayerPrefs.Path = PrefsPath;
@@ -37,6 +37,20 @@ public sealed class Game
     {
         Do("show " + name);
         return Output.Last();
+    }
+
+    /// <summary>A PlayerPrefs file holding these values, as a former run would leave it.</summary>
+    public static string Prefs(params (string key, object value)[] values)
+    {
+        PlayerPrefs.Path = Path.Combine(Path.GetTempPath(), "dogcare-test-" + Guid.NewGuid().ToString("N") + ".json");
+        foreach (var (key, value) in values)
+        {
+            if (value is int i) PlayerPrefs.SetInt(key, i);
+            else if (value is float f) PlayerPrefs.SetFloat(key, f);
+            else PlayerPrefs.SetString(key, (string)value);
+        }
+        PlayerPrefs.Save();
+        return PlayerPrefs.Path;
     }
 
     public static T Find<T>() where T : Component =>

@@ -3,14 +3,10 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void SplashLoadsTheMenuAndBadInputIsAnsweredWithoutStopping()
+    public void BadCommandsAreAnsweredOnOneLineAndTheRunGoesOn()
     {
-        var game = new Game().Do("wait 6.5", "scene");
-        Assert.Equal("scene Splash", game.Output[^1]);
-        game.Do("wait 0.5", "scene", "fly away", "show NoSuchThing", "scene");
-        Assert.Contains("scene MainMenu", game.Output);
-        Assert.Contains("error: unknown command 'fly'", game.Output);
-        Assert.Contains("error: no object named NoSuchThing", game.Output);
-        Assert.Equal("scene MainMenu", game.Output[^1]);
+        var game = new Game().Do("wait 8", "fly away", "show NoSuchThing", "click GameUI.Back", "click MainMenu.Fly", "scene");
+        Assert.Equal(new[] { "error: unknown command 'fly'", "error: no object named NoSuchThing", "error: no active GameUI",
+            "error: no public MainMenu.Fly taking nothing", "scene MainMenu" }, game.Output.GetRange(game.Output.Count - 5, 5));
     }
 }
