@@ -34,7 +34,7 @@ public static class Scenes
     static GameObject Plain(string name, GameObject parent = null, int kids = 0, bool active = true, Vector3 position = default)
     {
         var g = Obj(name, parent, position, active: active);
-        g.AddComponent<Animator>(); g.AddComponent<AudioSource>(); g.AddComponent<Image>(); g.AddComponent<Text>(); g.AddComponent<ParticleSystem>();
+        g.AddComponent<Animator>(); g.AddComponent<Animation>(); g.AddComponent<AudioSource>(); g.AddComponent<Image>(); g.AddComponent<Text>(); g.AddComponent<ParticleSystem>();
         for (int i = 0; i < kids; i++)
         {
             var child = Plain($"{name}.{i}", g, 0, false);
@@ -114,6 +114,7 @@ public static class Scenes
         // The lobby rig: MainCamMove pans it; child 0 is the main camera, child 1 the lobby view it
         // eases to, child 2 what TaskCompleteClose shows.
         var rig = Obj("MainCamTouch", world, new Vector3(260, 0, 170));
+        rig.transform.rotation = Quaternion.Euler(90, 0, 0);
         rig.AddComponent<MainCamMove>();
         var mainCam = Cam("MainCamera", rig, new Vector3(260, 30, 140), new Vector3(260, 0, 200));
         ui.MainCam = mainCam.gameObject;
@@ -144,18 +145,21 @@ public static class Scenes
             Obj("MidPoint" + i, area, c + new Vector3(0, 0, 2));
             Obj("Area" + i + ".2", area, c);
             for (int d = 1; d <= 3; d++) Box(Obj("Dirt" + d, area, c + new Vector3(-4 + d * 2, 0, -3), "Dirt"), new Vector3(1, 0.2f, 1));
-            var check = ui.AreaCheckObj[i] = Box(Obj("AreaCheck" + i, world, c, active: open), new Vector3(14, 4, 14), true);
+            // The area's trigger lies flat under the floor, so taps on the bowls and dirt reach them;
+            // the dog eats and drinks behind its bowls, as seen from the area's camera.
+            var check = ui.AreaCheckObj[i] = Box(Obj("AreaCheck" + i, world, c + new Vector3(0, -0.5f, 0), active: open), new Vector3(14, 0.2f, 14), true);
             check.AddComponent<CharacterCheck>().Areas = ui.AreaObj;
             var food = ui.FoodObj[i] = Box(Obj("Food" + i, world, c + new Vector3(-3, 0, 4), "food", open), new Vector3(1, 0.5f, 1));
+            Obj("FoodBowl" + i, food, food.transform.position);
             Obj("FoodSpill" + i, food, food.transform.position);
             Obj("FoodContent" + i, food, food.transform.position, active: false);
-            Obj("FoodWayPoint" + i, food, food.transform.position + new Vector3(0, 0, -1.5f));
-            Obj("FoodEatPoint" + i, food, food.transform.position + new Vector3(0, 0, -1.2f));
+            Obj("FoodWayPoint" + i, food, food.transform.position + new Vector3(0, 0, 1.5f));
+            Obj("FoodEatPoint" + i, food, food.transform.position + new Vector3(0, 0, 1.2f));
             var water = ui.WaterObj[i] = Box(Obj("Water" + i, world, c + new Vector3(3, 0, 4), "water", open), new Vector3(1, 0.5f, 1));
             Obj("WaterContent" + i, water, water.transform.position, active: false);
             Obj("WaterSpill" + i, water, water.transform.position);
-            Obj("WaterWayPoint" + i, water, water.transform.position + new Vector3(0, 0, -1.5f));
-            Obj("WaterDrinkPoint" + i, water, water.transform.position + new Vector3(0, 0, -1.2f));
+            Obj("WaterWayPoint" + i, water, water.transform.position + new Vector3(0, 0, 1.5f));
+            Obj("WaterDrinkPoint" + i, water, water.transform.position + new Vector3(0, 0, 1.2f));
             ui.Beds[i] = Obj("BedDetected" + i, world, c + new Vector3(0, 0, 5), active: false);
             ui.Beds[i].AddComponent<BedCheck>();
             ui.Beds[i].SetActive(open);
@@ -258,11 +262,12 @@ public static class Scenes
             ["BottomBar"] = 6, ["CoinsText"] = 2, ["Drinking"] = 2, ["Eating"] = 2, ["EnergySlider"] = 3, ["ExperienceSlider"] = 4,
             ["Guide"] = 1, ["Khaarish"] = 2, ["LobbyButtons"] = 6, ["Shower"] = 2, ["Shower2"] = 2, ["Soap"] = 2, ["StatsButton"] = 1,
             ["StatsCanvas"] = 14, ["TaskCompletedObj"] = 4, ["TaskSlideBar"] = 7, ["TaskSlider"] = 3, ["TaskSliderStats"] = 2, ["Towel"] = 2,
-            ["TutorialPanel"] = 1, ["UpgradesPanel"] = 1, ["dressbtn"] = 2, ["glassesbtn"] = 2, ["sheobtn"] = 2, ["indicators"] = 8,
+            ["TutorialPanel"] = 1, ["UpgradesPanel"] = 1, ["NewDayAndLock"] = 1, ["dressbtn"] = 2, ["glassesbtn"] = 2, ["sheobtn"] = 2, ["indicators"] = 8,
             ["obj1"] = 1, ["obj2"] = 1, ["obj3"] = 1, ["obj4"] = 1, ["obj5"] = 1, ["obj6"] = 1, ["obj7"] = 1, ["obj8"] = 1, ["BathingPanel"] = 0,
         });
         ui.Guide.transform.GetChild(0).gameObject.SetActive(true);
         ui.TutorialPanel.transform.GetChild(0).gameObject.SetActive(true);
+        ui.NewDayAndLock.transform.GetChild(0).gameObject.SetActive(true);
         ui.TaskSlideBar.transform.GetChild(1).gameObject.SetActive(true);
         ui.TaskSlider.transform.GetChild(1).gameObject.SetActive(true);
         ui.TaskSliderStats.transform.GetChild(1).gameObject.SetActive(true);

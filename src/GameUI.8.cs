@@ -388,9 +388,9 @@ public partial class GameUI : MonoBehaviour {
                 switch (DialogueNum)
                 {
                     case (0):
-                        // A "TrainTask" value of exactly 1 marks the task as done, so the pop-up
+                        // A "TrainTask<area>" value of exactly 1 marks the task as done, so the pop-up
                         // is suppressed.
-                        if (PlayerPrefs.GetFloat("TrainTask") != 1f && DialogueNum == 0)
+                        if (PlayerPrefs.GetFloat("TrainTask" + PlayerPrefs.GetInt("DogArea")) != 1f && DialogueNum == 0)
                         {
                             DialougesTask[DialogueNum].SetActive(true);
                             // The train pop-up animates the "Train" button, not the dialog, while
@@ -403,7 +403,7 @@ public partial class GameUI : MonoBehaviour {
                         }
                         break;
                     case (1):
-                        if (PlayerPrefs.GetFloat("BathTask") != 1f && DialogueNum == 1)
+                        if (PlayerPrefs.GetFloat("BathTask" + PlayerPrefs.GetInt("DogArea")) != 1f && DialogueNum == 1)
                         {
                             DialougesTask[DialogueNum].SetActive(true);
                             DialougesTask[DialogueNum].GetComponent<Animator>().SetBool("PopsB", true);

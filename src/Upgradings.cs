@@ -252,7 +252,7 @@ public class Upgradings : MonoBehaviour
 
                 break;
             case 2:
-                if (PlayerPrefs.GetFloat("CurrentLevel") >= 4 && PlayerPrefs.GetInt("LobbyUnlock") == 2 && PlayerPrefs.GetInt("Gold") == 200)
+                if (PlayerPrefs.GetInt("CurrentLvl") >= 4 && PlayerPrefs.GetInt("LobbyUnlock") == 2 && PlayerPrefs.GetInt("Gold") == 200)
                 {
                     PlayerPrefs.SetInt("EnclosureUnlock", 2);
                 }

@@ -22,6 +22,8 @@ public sealed class Game
         Engine.Errors.Clear();
         Engine.QuitRequested = false;
         Time.timeScale = 1;
+        Input.SetTouches(Vector2.zero);
+        Input.Release();
         host = new Host();
     }
 

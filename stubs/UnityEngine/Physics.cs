@@ -73,19 +73,17 @@ namespace UnityEngine
         internal static void Clear() => touching.Clear();
         static List<Collider> Colliders() => Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToList();
 
-        static bool Overlap(Collider a, Collider b)
-        {
-            var (amin, amax) = a.Bounds; var (bmin, bmax) = b.Bounds;
-            return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y && amin.z <= bmax.z && amax.z >= bmin.z;
-        }
+        static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
+            a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
 
         internal static void Step()
         {
             var all = Colliders();
+            var bounds = all.Select(c => c.Bounds).ToList();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
-                    if ((all[i].isTrigger || all[j].isTrigger) && all[i].gameObject != all[j].gameObject && Overlap(all[i], all[j]))
+                    if ((all[i].isTrigger || all[j].isTrigger) && all[i].gameObject != all[j].gameObject && Overlap(bounds[i], bounds[j]))
                         now.Add((all[i], all[j]));
             foreach (var pair in now.Where(p => !touching.Contains(p)).ToList()) Tell(pair, "OnTriggerEnter");
             foreach (var pair in touching.Where(p => !now.Contains(p)).ToList())
