@@ -185,11 +185,16 @@ public static class Scenes
         ui.BathObjInstance = Obj("BathObjInstance", world, new Vector3(200, 0, 60));
         ui.BathCameraObj = Obj("BathCameraObj", world, new Vector3(200, 4, 54));
         ui.BathCameraObj.transform.rotation = Quaternion.LookRotation(new Vector3(0, -4, 6));
-        Box(Obj("BathArea", world, new Vector3(200, 0, 60), "BathArea"), new Vector3(4, 0.5f, 4));
+        // The tub's floor reaches past the dog's side, where the shower is aimed.
+        Box(Obj("BathArea", world, new Vector3(202, 0, 60), "BathArea"), new Vector3(6, 0.5f, 4));
         ui.smashObjInstance = Obj("smashObjInstance", world, new Vector3(240, 0, 60));
         ui.smashCameraObj = Obj("smashCameraObj", world, new Vector3(240, 4, 52));
         ui.smashCameraObj.transform.rotation = Quaternion.LookRotation(new Vector3(0, -4, 8));
-        ui.smashobjs = Enumerable.Range(1, 8).Select(i => Engine.MakeAsset(Plain("Smashed" + i))).ToArray();
+        // The broken pieces stand on show in the smash room; the pet reacts to them.
+        ui.smashobjs = Enumerable.Range(1, 8).Select(i => Plain("Smashed" + i, world, position: new Vector3(236 + i, 0, 70))).ToArray();
+        ui.FoodParticleObj = Engine.MakeAsset(Plain("FoodParticle"));
+        ui.WaterParticleObj = Engine.MakeAsset(Plain("WaterParticle"));
+        ui.DirtParticle = Engine.MakeAsset(Plain("DirtParticle"));
         ui.objpoints = Enumerable.Range(1, 8).Select(i => Obj("objpoint" + i, world, new Vector3(236 + i, 0, 64)).transform).ToArray();
         for (int i = 1; i <= 8; i++) Box(Obj("SmashTarget" + i, world, new Vector3(232 + i * 2, 1, 64), "smashobj" + i), new Vector3(1.5f, 2, 1));
         ui.groomObjInstance = Obj("groomObjInstance", world, new Vector3(280, 0, 60));
@@ -342,7 +347,7 @@ public static class Scenes
         var pet = Box(Obj("GroomingCat", tag: "CharacterPlayer"), new Vector3(1, 1, 2));
         pet.AddComponent<Animation>();
         string[] tags = { "Untagged", "FaceCollider", "F_Rfoot", "F_Lfoot", "B_Rfoot", "B_Lfoot", "particle1", "DogFace" };
-        Vector3[] at = { Vector3.zero, new Vector3(0, 0.8f, 1.1f), new Vector3(0.4f, 0, 0.8f), new Vector3(-0.4f, 0, 0.8f), new Vector3(0.4f, 0, -0.8f), new Vector3(-0.4f, 0, -0.8f), Vector3.zero, new Vector3(0, 0.8f, 1.4f) };
+        Vector3[] at = { Vector3.zero, new Vector3(0, 0.8f, 1.1f), new Vector3(0.7f, -0.3f, 0.8f), new Vector3(-0.7f, -0.3f, 0.8f), new Vector3(0.7f, -0.3f, -0.8f), new Vector3(-0.7f, -0.3f, -0.8f), Vector3.zero, new Vector3(0, 0.8f, 1.4f) };
         for (int i = 0; i < 14; i++)
         {
             var part = Plain($"GroomingCat.{i}", pet, i >= 1 && i <= 5 ? 1 : 0, i == 0 || i <= 7, at[Math.Min(i, 7)]);

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Added to the pet by GameUI.Smashing. Each time GameUI reports broken objects in the room, the pet
-/// plays its smash reaction and the smash sound, and the report is taken.
+/// Added to the pet by GameUI.Smashing. When GameUI reports broken objects in the room, the pet takes
+/// the report and, unless it is already at it, sniffs the pieces with the smash sound.
 /// </summary>
 public class CatSmash : MonoBehaviour
 {
@@ -11,8 +11,11 @@ public class CatSmash : MonoBehaviour
         if (GameUI.Instance.catbrokenobjs)
         {
             GameUI.Instance.catbrokenobjs = false;
-            GetComponent<Animation>().CrossFade("A_smell");
-            GameUI.Instance.smashSound.GetComponent<AudioSource>().Play();
+            if (!GetComponent<Animation>().IsPlaying("A_smell"))
+            {
+                GetComponent<Animation>().CrossFade("A_smell");
+                GameUI.Instance.smashSound.GetComponent<AudioSource>().Play();
+            }
         }
     }
 }
