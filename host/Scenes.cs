@@ -171,7 +171,7 @@ public static class Scenes
         }
         ui.DogAreaCamObj[10] = Obj("AreaCam10", world); ui.DogAreaCamObj[11] = Obj("AreaCam11", world);
         ui.InstanceParentObj = Obj("Characters", world);
-        ui.ParentInstance = Obj("TrackingCharacter", world);
+        ui.ParentInstance = Obj("TrackingCharacter", world, new Vector3(330, 0, 122));
 
         // The tutorial path from the gate to area 0, and the guide girl who walks in with the dog.
         ui.TutorialWayPoint = Obj("TutorialWayPoint", world);
@@ -288,7 +288,7 @@ public static class Scenes
             hidden.SetActive(false);
         ui.Towel.AddComponent<TowelRotate>();
         ui.NewDayAndLockPanel.AddComponent<PanelFadeIn>();
-        ui.RewardCollectPanel.AddComponent<PanelFadeOut>();
+        ui.RecordingPanel.AddComponent<PanelFadeOut>();
 
         var bath = ui.BathingPanel.AddComponent<Bath>();
         bath.BathTub = Enumerable.Range(1, 3).Select(i => Plain("BathTub" + i, world, active: i == 1)).ToArray();

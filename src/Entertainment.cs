@@ -28,7 +28,7 @@ public class Entertainment : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-      
+        Entertainmentfunction();
     }
 
 

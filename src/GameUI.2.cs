@@ -318,6 +318,7 @@ public partial class GameUI : MonoBehaviour
             MainCam.SetActive(false);
             // Reparenting keeps the character alive under ParentInstance while the tracking camera
             // takes over. Back destroys it when Track is 1.
+            InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], ParentInstance.transform.position, ParentInstance.transform.rotation) as GameObject;
             InstantiatedCharacter.transform.parent = ParentInstance.transform;
             TrackingAreaCam.gameObject.SetActive(true);
         }

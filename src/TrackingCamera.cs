@@ -49,6 +49,11 @@ public class TrackingCamera : MonoBehaviour {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out Hit) && PlayerPrefs.GetInt("Track") == 1) {
                 if (WayPoint != 6 && WayPoint != 0) {
+                    Transform dog = MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.transform;
+                    Vector3 direction = FollowObj[(int)WayPoint - 1].transform.position - dog.position;
+                    dog.GetComponent<Animation>().Play("walk");
+                    dog.rotation = Quaternion.Slerp(dog.rotation, Quaternion.LookRotation(direction), 2.5f * Time.deltaTime);
+                    dog.position += dog.forward * 3f * Time.deltaTime;
                 }
                 if (WayPoint == 1) {
                     float WayPointcheck = (FollowObj[0].transform.position - MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.transform.position).magnitude;

@@ -32,11 +32,11 @@ public class TrainingTrigger : MonoBehaviour
             if (other.transform.tag == "Crawling")
             {
                 // Swipe stores the gesture for the current hurdle: 1 for walk, 2 for jump, 3 for
-                // crawl. It is deleted again on exit. Crawling calls WalK, as walking does.
+                // crawl. It is deleted again on exit. Crawling calls Duck, the crawl handler.
                 PlayerPrefs.SetInt("Swipe", 3);
                 DogTrainingControl.changePoseCrawl = true;
                 DogTrainingControl.HurdleCheck = other.transform.name;
-                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().WalK();
+                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().Duck();
                 SmoothFollow.LeftView = false;
                 SmoothFollow.BackView = true;
             }

@@ -125,7 +125,7 @@ public class GamePlayTests
     [Fact]
     public void EnclosuresAreBoughtInOrderAndKept()
     {
-        var game = Lobby(Game.Prefs(("Gold", 1200))).Do("click GameUI.UpgradeButtonOn", "click Upgradings.ButtonController Enclosure");
+        var game = Lobby(Game.Prefs(("Gold", 1200))).Do("click GameUI.LockBtnControl 1", "click GameUI.CloseNewDay", "click GameUI.UpgradeButtonOn", "click Upgradings.ButtonController Enclosure");
         Assert.Contains("text=\"Unlock Enclosure 1\"", game.Show("DialogueUnlock.2"));
         Assert.Contains("text=\"500\"", game.Show("CostText"));
         Assert.Contains("active=False", game.Show("LockTeller"));
