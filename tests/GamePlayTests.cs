@@ -235,8 +235,8 @@ public class GamePlayTests
     [Fact]
     public void NightForAnUnfinishedDogRestoresEnergyAndReloads()
     {
-        var game = Lobby();
-        PlayerPrefs.SetFloat("EnergyBar0", 0.5f);
+        var game = Lobby(Game.Prefs(("EnergyBar0", 1f))).Do("click GameUI.Tracking", "wait 4.1", "point FollowObj0", "wait 16", "release", "click GameUI.Back", "wait 2.1");
+        Assert.Equal(0.75f, PlayerPrefs.GetFloat("EnergyBar0"));
         game.Do("click GameUI.NightButton");
         Assert.Equal(1f, PlayerPrefs.GetFloat("EnergyBar0"));
         Assert.Equal(1, PlayerPrefs.GetInt("DaysCount"));
