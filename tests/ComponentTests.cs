@@ -8,7 +8,8 @@ using static GamePlayTests;
 public class ComponentTests
 {
     static Transform Named(string name) => Engine.Objects.First(g => g.name == name).transform;
-    static float Roll(Transform t) { float z = t.localRotation.eulerAngles.z; return z > 180 ? z - 360 : z; }
+    /// <summary>The turn about z, in degrees.</summary>
+    static float Roll(Transform t) { Vector3 up = t.localRotation * Vector3.up; return (float)(System.Math.Atan2(-up.x, up.y) * 180 / System.Math.PI); }
     static bool At(string walker, string point) => (Named(walker).position - Named(point).position).magnitude < 1;
 
     /// <summary>A task sends both walkers forward to waypoint 5, Back back to 1.</summary>

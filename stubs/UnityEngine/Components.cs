@@ -9,7 +9,6 @@ namespace UnityEngine
         internal Dictionary<string, object> values = new Dictionary<string, object>();
         public string state = "";
         public void SetBool(string name, bool value) => values[name] = value;
-        public bool GetBool(string name) => values.TryGetValue(name, out var v) && v is bool b && b;
         public void SetFloat(string name, float value) => values[name] = value;
         public float GetFloat(string name) => values.TryGetValue(name, out var v) && v is float f ? f : 0f;
         public void SetInteger(string name, int value) => values[name] = value;
@@ -48,18 +47,15 @@ namespace UnityEngine
     {
         public bool mute;
         public float volume = 1f;
-        public bool isPlaying { get; private set; }
         public int plays;
-        public void Play() { isPlaying = true; plays++; }
-        public void Stop() => isPlaying = false;
+        public void Play() => plays++;
     }
 
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public int plays;
         bool emitting = true;
-        public void Play() { isPlaying = true; plays++; }
+        public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
         public EmissionModule emission => new EmissionModule { system = this };
         public struct EmissionModule

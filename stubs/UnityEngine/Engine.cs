@@ -159,10 +159,9 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime => Engine.FrameTime;
     }
 
-    public enum KeyCode { None, Escape, Home, Space, Return, Backspace, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, Escape, Home }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
     public struct Touch
     {
@@ -182,7 +181,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; private set; }
         public static bool GetMouseButton(int button) => button == 0 && touches.Length > 0;
         public static bool GetKey(KeyCode key) => keys.Contains(key);
-        public static bool GetKeyDown(KeyCode key) => keys.Contains(key);
 
         public static void SetTouches(params Vector2[] points)
         {
@@ -224,9 +222,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Remove(key); Data.ints[key] = value; }
         public static void SetFloat(string key, float value) { Remove(key); Data.floats[key] = value; }
         public static void SetString(string key, string value) { Remove(key); Data.strings[key] = value; }
-        public static bool HasKey(string key) => Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key);
         public static void DeleteKey(string key) => Remove(key);
-        public static void DeleteAll() { store = new Store(); dirty = true; }
         public static IEnumerable<(string key, object value)> All() =>
             Data.ints.Select(p => (p.Key, (object)p.Value)).Concat(Data.floats.Select(p => (p.Key, (object)p.Value))).Concat(Data.strings.Select(p => (p.Key, (object)p.Value))).OrderBy(p => p.Item1);
         static void Remove(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); dirty = true; }
@@ -254,7 +250,7 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; }
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsPlayer }
+    public enum RuntimePlatform { Android }
     public static class Application
     {
         /// <summary>Android, the platform the game is built for.</summary>

@@ -70,7 +70,6 @@ namespace UnityEngine
 
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => !destroyed && !isAsset && activeSelfValue && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -151,7 +150,6 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
 
         /// <summary>
         /// Engine components copy all their state; scripts copy their public and [SerializeField]
@@ -163,7 +161,7 @@ namespace UnityEngine
             bool engine = GetType().Assembly == typeof(Component).Assembly;
             for (Type t = GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsNotSerialized && (engine || f.IsPublic || f.GetCustomAttribute<SerializeField>() != null))
+                    if (engine || f.IsPublic || f.GetCustomAttribute<SerializeField>() != null)
                         f.SetValue(this, Remap(f.GetValue(source), map));
             if (this is Behaviour b) b.enabledValue = ((Behaviour)source).enabledValue;
         }
@@ -202,7 +200,6 @@ namespace UnityEngine
             get => parentValue is null ? localRotationValue : parentValue.rotation * localRotationValue;
             set => localRotationValue = parentValue is null ? value.Normalized() : (Quaternion.Inverse(parentValue.rotation) * value.Normalized()).Normalized();
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
@@ -214,7 +211,6 @@ namespace UnityEngine
             return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
         }
         public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
-        public void Rotate(float x, float y, float z) => localRotation = localRotationValue * Quaternion.Euler(x, y, z);
 
         /// <summary>Setting the parent keeps the world position and rotation, as the engine does.</summary>
         public Transform parent
@@ -232,7 +228,6 @@ namespace UnityEngine
                 else if (was && !gameObject.activeInHierarchy) foreach (var b in gameObject.Behaviours()) b.Disable();
             }
         }
-        public Transform root => parentValue is null ? this : parentValue.root;
         public int childCount => children.Count;
         public Transform GetChild(int index)
         {
@@ -260,7 +255,6 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -317,8 +311,6 @@ namespace UnityEngine
         }
         /// <summary>Stops the coroutine running this very enumerator; a fresh one stops nothing.</summary>
         public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(r => ReferenceEquals(r.body, routine));
-        public void StopCoroutine(Coroutine c) => routines.Remove(c.routine);
-        public void StopAllCoroutines() => routines.Clear();
     }
 
     public class YieldInstruction { }

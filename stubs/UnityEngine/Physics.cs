@@ -46,11 +46,7 @@ namespace UnityEngine
         public void Move(Vector3 motion) => transform.position += motion;
     }
 
-    public class Rigidbody : Component
-    {
-        public bool isKinematic;
-        public Vector3 velocity;
-    }
+    public class Rigidbody : Component { }
 
     public struct Ray
     {
