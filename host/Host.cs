@@ -22,6 +22,7 @@ public class Host
         if (w.Length == 0) return;
         try { Run(w); }
         catch (Exception e) { Engine.Print("error: " + (e is TargetInvocationException t ? t.InnerException.Message : e.Message)); }
+        PlayerPrefs.Save();
     }
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
@@ -103,10 +104,6 @@ public static class Program
         for (int i = 0; i + 1 < args.Length; i++) if (args[i] == "--prefs") PlayerPrefs.Path = args[i + 1];
         var host = new Host();
         string line;
-        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
-        {
-            host.Execute(line);
-            PlayerPrefs.Save();
-        }
+        while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) host.Execute(line);
     }
 }

@@ -100,7 +100,6 @@ namespace UnityEngine
             Input.EndFrame();
             foreach (var d in doomed.Where(d => d.time <= Time.time).ToList()) { doomed.Remove(d); DestroyNow(d.obj); }
             if (pendingScene != null) { string s = pendingScene; pendingScene = null; LoadScene(s); }
-            PlayerPrefs.Flush();
         }
         public static void Run(float seconds)
         {
@@ -202,7 +201,7 @@ namespace UnityEngine
     }
 
     /// <summary>Int, float and string values kept apart, as the engine keeps them, and saved to the
-    /// file at <see cref="Path"/> at the end of every frame that changed one.</summary>
+    /// file at <see cref="Path"/> by Save (the start saves after every command).</summary>
     public static class PlayerPrefs
     {
         class Store { public Dictionary<string, int> ints { get; set; } = new(); public Dictionary<string, float> floats { get; set; } = new(); public Dictionary<string, string> strings { get; set; } = new(); }
@@ -226,8 +225,7 @@ namespace UnityEngine
         public static IEnumerable<(string key, object value)> All() =>
             Data.ints.Select(p => (p.Key, (object)p.Value)).Concat(Data.floats.Select(p => (p.Key, (object)p.Value))).Concat(Data.strings.Select(p => (p.Key, (object)p.Value))).OrderBy(p => p.Item1);
         static void Remove(string key) { Data.ints.Remove(key); Data.floats.Remove(key); Data.strings.Remove(key); dirty = true; }
-        public static void Save() => Flush();
-        internal static void Flush()
+        public static void Save()
         {
             if (!dirty) return;
             dirty = false;
