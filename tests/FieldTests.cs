@@ -11,11 +11,12 @@ public class FieldTests
     static Transform TrainingDog => GameObject.Find("TrainingCharacterInstance").transform.GetChild(0);
     static bool On(string name) => Engine.Objects.First(g => g.name == name).activeInHierarchy;
 
-    /// <summary>The joystick pushed forward from the countdown's end.</summary>
+    /// <summary>The joystick pushed forward from the countdown's end; the seed picks the hurdles.</summary>
     static Game Trained(int seed)
     {
+        var game = Lobby(Energetic());
         UnityEngine.Random.InitState(seed);
-        var game = Lobby(Energetic()).Do("click GameUI.Training", "wait 2");
+        game.Do("click GameUI.Training", "wait 2");
         Assert.Contains("text=\"3\"", game.Show("countText"));
         game.Do("wait 2");
         Assert.Contains("text=\"GO\"", game.Show("countText"));
@@ -33,7 +34,10 @@ public class FieldTests
         var game = Trained(1).Do("wait 4");
         Assert.Contains("clip=run", game.Show(TrainingDog.name));
         Assert.True(GameObject.Find("TrainingCam").transform.position.z < TrainingDog.position.z - 3);
+        game.Do("click GameUI.JumpButton", "click GameUI.WalkButton", "click GameUI.DuckWalk");
+        Assert.True(GameUI.SwipeUp && GameUI.Tap && GameUI.SwipeDown);
         game.Do("wait 24", "release", "wait 2.1");
+        Assert.False(GameUI.SwipeUp || GameUI.Tap || GameUI.SwipeDown);
         Assert.Equal(10, DogTrainingControl.CountingHurdles);
         Assert.True(DogTrainingControl.TaskCompleted);
         Assert.Contains("text=\"10 / 10\"", game.Show("TotalScoreText0"));
@@ -74,31 +78,30 @@ public class FieldTests
 
     /// <summary>Each hurdle sets its pose flag and "Swipe"; a crawl is handled by Duck.</summary>
     [Fact]
-    public void HurdlesSetPosesAndTheButtonsTheirFlags()
+    public void HurdlesSetPosesOnEntry()
     {
-        var game = Trained(3);
+        var game = Trained(7);
         var control = Game.Find<DogTrainingControl>();
-        foreach (var (swipe, tag) in new[] { (3, "Crawling"), (2, "Jump"), (1, "Walk") })
+        string[] tags = { null, "Walk", "Jump", "Crawling" };
+        var seen = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 1500 && seen.Count < 3; i++)
         {
-            for (int i = 0; i < 1500 && PlayerPrefs.GetInt("Swipe") != swipe; i++) game.Do("wait 0.02");
-            Assert.Equal(tag, GameObject.Find(DogTrainingControl.HurdleCheck).tag);
+            game.Do("wait 0.02");
+            int swipe = PlayerPrefs.GetInt("Swipe");
+            if (swipe == 0 || !seen.Add(tags[swipe])) continue;
+            Assert.Equal(tags[swipe], GameObject.Find(DogTrainingControl.HurdleCheck).tag);
             Assert.True(control.IsInvoking("ActionControl"));
-            game.Do("wait 1.6");
         }
-        game.Do("click GameUI.JumpButton", "click GameUI.WalkButton", "click GameUI.DuckWalk");
-        Assert.True(GameUI.SwipeUp && GameUI.Tap && GameUI.SwipeDown);
-        int counted = DogTrainingControl.CountingHurdles;
-        for (int i = 0; i < 300 && DogTrainingControl.CountingHurdles == counted; i++) game.Do("wait 0.02");
-        Assert.False(GameUI.SwipeUp || GameUI.Tap || GameUI.SwipeDown);
+        Assert.Equal(3, seen.Count);
     }
 
     static Game Tracking()
     {
-        var game = Lobby(Energetic()).Do("click GameUI.Tracking", "wait 1");
+        var game = Lobby(Energetic()).Do("click GameUI.Tracking", "wait 1.3");
         Assert.Contains("text=\"2\"", game.Show("countText"));
         game.Do("wait 1.1");
         Assert.False(On("countText"));
-        game.Do("wait 2");
+        game.Do("wait 1.7");
         Assert.True(On("TrackingTrail"));
         return game;
     }
