@@ -29,12 +29,11 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) => scenes[name] = build;
         /// <summary>Takes an object out of the scene as a prefab: only its clones take part.</summary>
-        public static T MakeAsset<T>(T g) where T : Object
+        public static GameObject MakeAsset(GameObject g)
         {
-            var go = g is Component c ? c.gameObject : (GameObject)(Object)g;
-            go.isAsset = true;
-            roots.Remove(go);
-            assets.Add(go);
+            g.isAsset = true;
+            roots.Remove(g);
+            assets.Add(g);
             return g;
         }
         static readonly List<GameObject> assets = new List<GameObject>();
@@ -42,10 +41,9 @@ namespace UnityEngine
         internal static void AddRoot(GameObject g) { if (!roots.Contains(g)) roots.Add(g); }
         internal static void RemoveRoot(GameObject g) => roots.Remove(g);
         /// <summary>Every object of the loaded scene, active or not.</summary>
-        public static IEnumerable<GameObject> Objects => SceneObjects();
-        internal static IEnumerable<GameObject> SceneObjects() => roots.ToArray().SelectMany(r => r.Tree());
+        public static IEnumerable<GameObject> Objects => roots.ToArray().SelectMany(r => r.Tree());
         static IEnumerable<MonoBehaviour> Live() =>
-            SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray()).ToList();
+            Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>().ToArray()).ToList();
 
         internal static void ReportException(Exception e, MonoBehaviour where, string message)
         {

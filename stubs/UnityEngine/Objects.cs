@@ -76,6 +76,12 @@ namespace UnityEngine
             if (activeSelfValue == value) return;
             bool was = activeInHierarchy;
             activeSelfValue = value;
+            ActiveChanged(was);
+        }
+
+        /// <summary>Wakes the scripts of a tree that became active, or disables those of one that stopped being.</summary>
+        internal void ActiveChanged(bool was)
+        {
             if (!was && activeInHierarchy) Wake();
             else if (was && !activeInHierarchy) foreach (var b in Behaviours()) b.Disable();
         }
@@ -115,9 +121,9 @@ namespace UnityEngine
 
         public Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
         /// <summary>Active objects of the loaded scene only.</summary>
-        public static GameObject Find(string name) => Engine.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 
         internal static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
@@ -224,8 +230,7 @@ namespace UnityEngine
                 parentValue = value;
                 if (value is null) Engine.AddRoot(gameObject); else value.children.Add(this);
                 position = p; rotation = r;
-                if (!was && gameObject.activeInHierarchy) gameObject.Wake();
-                else if (was && !gameObject.activeInHierarchy) foreach (var b in gameObject.Behaviours()) b.Disable();
+                gameObject.ActiveChanged(was);
             }
         }
         public int childCount => children.Count;
@@ -307,7 +312,7 @@ namespace UnityEngine
             var r = new Engine.Routine { owner = this, body = routine };
             routines.Add(r);
             Engine.Advance(r);
-            return new Coroutine { routine = r };
+            return new Coroutine();
         }
         /// <summary>Stops the coroutine running this very enumerator; a fresh one stops nothing.</summary>
         public void StopCoroutine(IEnumerator routine) => routines.RemoveAll(r => ReferenceEquals(r.body, routine));
@@ -319,7 +324,7 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class Coroutine : YieldInstruction { internal Engine.Routine routine; }
+    public sealed class Coroutine : YieldInstruction { }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }

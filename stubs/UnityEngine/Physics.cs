@@ -59,15 +59,13 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-        public Transform transform => collider?.transform;
     }
 
     public static class Physics
     {
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         internal static void Clear() => touching.Clear();
-        static List<Collider> Colliders() => Engine.SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToList();
+        static List<Collider> Colliders() => Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed).ToList();
 
         static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b) =>
             a.min.x <= b.max.x && a.max.x >= b.min.x && a.min.y <= b.max.y && a.max.y >= b.min.y && a.min.z <= b.max.z && a.max.z >= b.min.z;
@@ -115,7 +113,7 @@ namespace UnityEngine
                     t0 = Math.Max(t0, Math.Min(a, b)); t1 = Math.Min(t1, Math.Max(a, b));
                     miss = t0 > t1;
                 }
-                if (!miss && t0 <= best) { best = t0; hit = new RaycastHit { collider = c, point = ray.GetPoint(t0), distance = t0 }; }
+                if (!miss && t0 <= best) { best = t0; hit = new RaycastHit { collider = c, point = ray.GetPoint(t0) }; }
             }
             return hit.collider != null;
         }
