@@ -83,6 +83,7 @@ public partial class GameUI : MonoBehaviour
                 PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + 40);
                 CoinsText.GetComponent<Text>().text = PlayerPrefs.GetInt("Gold").ToString();
                 CheckBathCoin = false;
+                EnergyAndTaskCheck();
             }
 
             Coin.GetComponent<Animator>().SetBool("Coin", true);

@@ -262,9 +262,9 @@ public partial class GameUI : MonoBehaviour
     {
         if(FoodValue==1)
         {
-            // FoodValue and WaterValue are only ever set to 1 here, so this check passes whenever
-            // they still hold 0 or 1.
-            if(WaterValue==0 || WaterValue==1)
+            // With water given too, the dog eats only while it is not on its way to drink, so it
+            // eats and drinks one after the other.
+            if(WaterValue==0 || !drinks)
             {
                 // The dog starts moving to the bowl 2 seconds after the food is served.
                 Invoke("MoveToEat", 2f);           
@@ -278,7 +278,7 @@ public partial class GameUI : MonoBehaviour
     {
         if (WaterValue == 1)
         {   
-            if(FoodValue==0 || FoodValue==1)
+            if(FoodValue==0 || !eats)
             {
                 Invoke("MoveToDrink", 2f);
                 drinks = true;              

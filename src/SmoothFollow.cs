@@ -24,17 +24,17 @@ namespace UnityStandardAssets.Utility
             }
             Transform dog = target.GetChild(0);
             Vector3 side = -dog.forward;
-            if (FrontView)
-            {
-                side = dog.forward;
-            }
-            else if (LeftView)
+            if (LeftView)
             {
                 side = -dog.right;
             }
             else if (BackView)
             {
                 side = -dog.forward;
+            }
+            else if (FrontView)
+            {
+                side = dog.forward;
             }
             Vector3 wanted = dog.position + side * distance + Vector3.up * height;
             transform.position = Vector3.Lerp(transform.position, wanted, damping * Time.deltaTime);

@@ -39,6 +39,16 @@ public class CareTests
         Assert.Equal(0, PlayerPrefs.GetInt("Food0"));
     }
 
+    /// <summary>Water given right after the food: the dog eats, then drinks, and stays in its area.</summary>
+    [Fact]
+    public void FoodAndWaterGivenTogetherAreTakenOneAfterTheOther()
+    {
+        var game = Lobby().Do("click GameUI.Breakfast", "wait 3", "point Food0", "wait 1").Do(Give("Food")).Do(Give("Water")).Do("wait 30");
+        Assert.True(On("Eating.0"));
+        Assert.True(On("Drinking.0"));
+        Assert.Equal(1, PlayerPrefs.GetInt("AreaCheck0"));
+    }
+
     /// <summary>A bowl of another area, or no bowl, takes nothing.</summary>
     [Fact]
     public void FoodDroppedBesideTheBowlIsTakenBack()
@@ -131,9 +141,11 @@ public class CareTests
         Assert.Equal(1, PlayerPrefs.GetInt("BathSlideCompleted"));
         game.Do("drop Towel", "click GameUI.Back", "wait 2.1");
         Assert.Equal(40, PlayerPrefs.GetInt("Gold"));
+        Assert.Equal(1.25f, PlayerPrefs.GetFloat("BathTask0"));
         Assert.True(GameUI.Instance.InstantiatedCharacter == null);
         game.Do("click GameUI.Bathing", "wait 2", "click GameUI.Back", "wait 2.1");
         Assert.Equal(40, PlayerPrefs.GetInt("Gold"));
+        Assert.Equal(1.25f, PlayerPrefs.GetFloat("BathTask0"));
     }
 
     /// <summary>Tub 2 costs 500 gold and tub 3 1000; a bought tub is taken on the next press.</summary>

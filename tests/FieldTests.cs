@@ -53,6 +53,10 @@ public class FieldTests
         Assert.Equal(0, GameObject.Find("TrainingHurdles") == null ? 0 : 1);
         Assert.True(On("MainCamera"));
         Assert.Equal(0, Engine.Objects.First(g => g.name == "TrainingCharacterInstance").transform.childCount);
+
+        // The finish's front view does not carry over: a second run is filmed from behind again.
+        game.Do("click GameUI.Training", "wait 4.5", "touch 160 280", "wait 4");
+        Assert.True(GameObject.Find("TrainingCam").transform.position.z < TrainingDog.position.z - 3);
     }
 
     /// <summary>Leaving a hurdle's marker counts it; the finish with fewer than ten asks for all.</summary>
