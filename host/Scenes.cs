@@ -111,12 +111,14 @@ public static class Scenes
         var ui = canvas.AddComponent<GameUI>();
         var world = Obj("World");
 
-        // The lobby rig: MainCamMove pans it; child 0 is the main camera, child 1 the lobby view it
-        // eases to, child 2 what TaskCompleteClose shows.
+        // The lobby rig: MainCamMove pans it; child 0 is the main camera (its CamFunctionality takes
+        // taps on the dog areas), child 1 the lobby view it eases to, child 2 what TaskCompleteClose
+        // shows.
         var rig = Obj("MainCamTouch", world, new Vector3(260, 0, 170));
         rig.transform.rotation = Quaternion.Euler(90, 0, 0);
         rig.AddComponent<MainCamMove>();
         var mainCam = Cam("MainCamera", rig, new Vector3(260, 30, 140), new Vector3(260, 0, 200));
+        mainCam.gameObject.AddComponent<CamFunctionality>();
         ui.MainCam = mainCam.gameObject;
         ui.DogAreaCamObj = new GameObject[13];
         ui.DogAreaCamObj[12] = Obj("LobbyView", rig, mainCam.transform.position);

@@ -46,7 +46,7 @@ public partial class GameUI : MonoBehaviour
                     CamFunctionality.ReceptionBarCheck = false;
                 }
             }
-            LevelText.text = currentLevel.ToString();
+            LevelText.text = PlayerPrefs.GetInt("CurrentLvl").ToString();
             GameObject.Find("Back").GetComponent<Animator>().SetBool("Back", false);
             GameObject.Find("TopBanner").GetComponent<Animator>().SetBool("Bar", false);
             GameObject.Find("NightButton").GetComponent<Animator>().SetBool("Night", true);

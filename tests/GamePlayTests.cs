@@ -9,6 +9,8 @@ public class GamePlayTests
     /// <summary>The first dog walked into area 0 and the intro closed: the lobby at tutorial step 3.</summary>
     internal static Game Lobby(string prefs = null) => Arrive(prefs).Do("click GameUI.DialogAnimFalse", "wait 10", "click GameUI.CrossButton", "wait 1");
     static GameObject[] Dogs() => GameObject.FindGameObjectsWithTag("CharacterPlayer");
+    /// <summary>A finger put down on the object and lifted where it was.</summary>
+    internal static string[] Tap(string name) => new[] { $"point {name}", "wait 0.1", "release" };
 
     [Fact]
     public void FirstDogAndGuideArriveAndWalkIntoAreaZero()
@@ -41,6 +43,11 @@ public class GamePlayTests
         Assert.Contains("Click On the Dog Area", game.Show("Guide.0"));
         game.Do("click GameUI.SkipTutorial");
         Assert.Equal(6, PlayerPrefs.GetInt("TutorialPref"));
+        game.Do(Tap("AreaCheck0")).Do("wait 2");
+        Assert.Equal(7, PlayerPrefs.GetInt("TutorialPref"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Breakfast"));
+        game.Do("click GameUI.ActiveDialouge");
+        Assert.Contains("Welcome To The Dog Enclosure", game.Show("Guide.0"));
 
         game = Lobby().Do("click GameUI.SkipTutorial");
         Assert.Equal(7, PlayerPrefs.GetInt("TutorialPref"));
@@ -207,7 +214,7 @@ public class GamePlayTests
     }
 
     /// <summary>The item dragged from the bar and dropped on this area's bowl.</summary>
-    internal static string[] Give(string item) => new[] { $"point {item}0", $"drag {item} 0.3", $"drop {item}" };
+    internal static string[] Give(string item, int area = 0) => new[] { $"point {item}{area}", $"drag {item} 0.3", $"drop {item}" };
     /// <summary>Food and water for the dog in area 0; the area's camera zooms in once the finger is on a bowl.</summary>
     internal static Game Feed(Game game) => game.Do("click GameUI.Breakfast", "wait 3", "point Food0", "wait 1")
         .Do(Give("Food")).Do("wait 3").Do(Give("Water")).Do("wait 3");
@@ -262,6 +269,35 @@ public class GamePlayTests
         Assert.Equal(1, PlayerPrefs.GetInt("AreaCheck1"));
         game.Do("click GameUI.CrossButton");
         Assert.Equal(2, Dogs().Length);
+    }
+
+    /// <summary>A tap on an area in the lobby enters it only where a dog is; its stats, bowls and
+    /// Back then serve that dog, and the lobby shows the stored level.</summary>
+    [Fact]
+    public void TappingADogAreaChoosesAndEntersIt()
+    {
+        var game = Lobby(Game.Prefs(("Gold", 600), ("CurrentLvl", 3))).Do("click GameUI.ActiveDialouge", "click GameUI.CrossButton",
+            "click GameUI.UpgradeButtonOn", "click Upgradings.ButtonController Enclosure", "click Upgradings.Yes");
+        game.Do(Tap("AreaCheck1")).Do("wait 2");
+        Assert.Equal(0, PlayerPrefs.GetInt("DogArea"));
+        Assert.False(CamFunctionality.CamMove);
+
+        game.Do("click GameUI.CrossButton", "wait 1").Do(Tap("AreaCheck1")).Do("wait 3");
+        Assert.Equal(1, PlayerPrefs.GetInt("DogArea"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Breakfast"));
+        Assert.True((GameObject.Find("MainCamera").transform.position - GameObject.Find("AreaCam1").transform.position).magnitude < 6);
+        game.Do("click GameUI.Stats");
+        Assert.Contains($"text=\"{PlayerPrefs.GetString("CharactersName1")}\"", game.Show("StatsCanvas.13"));
+        float food = PlayerPrefs.GetFloat("FoodTask1");
+        game.Do("click GameUI.StatsClose", "point Food1", "wait 1").Do(Give("Food", 1)).Do("wait 12");
+        Assert.Equal(food + 0.13f, PlayerPrefs.GetFloat("FoodTask1"), 3);
+        Assert.Equal(GameObject.Find("FoodEatPoint1").transform.position, Dogs()[1].transform.position);
+
+        game.Do("click GameUI.Back", "wait 2");
+        Assert.False(CamFunctionality.CamMove);
+        Assert.Equal(0, PlayerPrefs.GetInt("Breakfast"));
+        game.Do("click GameUI.Back");
+        Assert.Equal("3", Game.Find<GameUI>().LevelText.text);
     }
 
     /// <summary>Back takes the food away; the dog still eats what it was given, and on the next visit

@@ -177,6 +177,8 @@ namespace UnityEngine
         public static Touch GetTouch(int index) => touches[index];
         public static Vector3 mousePosition { get; private set; }
         public static bool GetMouseButton(int button) => button == 0 && touches.Length > 0;
+        public static bool GetMouseButtonDown(int button) => GetMouseButton(button) && touches[0].phase == TouchPhase.Began;
+        public static bool GetMouseButtonUp(int button) => button == 0 && released;
         public static bool GetKey(KeyCode key) => keys.Contains(key);
 
         public static void SetTouches(params Vector2[] points)
@@ -189,11 +191,13 @@ namespace UnityEngine
             }).ToArray();
             if (points.Length > 0) mousePosition = points[0];
         }
-        public static void Release() => touches = new Touch[0];
+        static bool released;
+        public static void Release() { released = touches.Length > 0; touches = new Touch[0]; }
         public static void PressKey(KeyCode key) => keys.Add(key);
         internal static void EndFrame()
         {
             keys.Clear();
+            released = false;
             for (int i = 0; i < touches.Length; i++) { touches[i].phase = TouchPhase.Stationary; touches[i].deltaPosition = Vector2.zero; }
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the engine's physics and cameras: colliders are world-space boxes; each fixed step
 // sends OnTriggerEnter / OnTriggerExit to both objects when a trigger starts or stops overlapping
-// another collider; Raycast finds the nearest box; a perspective camera maps screen points to rays.
+// another collider; Raycast finds the nearest box, RaycastAll every box on the ray; a perspective
+// camera maps screen points to rays.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,22 +101,30 @@ namespace UnityEngine
             float best = maxDistance;
             foreach (var c in Colliders())
             {
-                var (min, max) = c.Bounds;
-                float t0 = 0, t1 = float.PositiveInfinity;
-                bool miss = false;
-                for (int axis = 0; axis < 3 && !miss; axis++)
-                {
-                    float o = axis == 0 ? ray.origin.x : axis == 1 ? ray.origin.y : ray.origin.z;
-                    float d = axis == 0 ? ray.direction.x : axis == 1 ? ray.direction.y : ray.direction.z;
-                    float lo = axis == 0 ? min.x : axis == 1 ? min.y : min.z, hi = axis == 0 ? max.x : axis == 1 ? max.y : max.z;
-                    if (Math.Abs(d) < 1e-8f) { miss = o < lo || o > hi; continue; }
-                    float a = (lo - o) / d, b = (hi - o) / d;
-                    t0 = Math.Max(t0, Math.Min(a, b)); t1 = Math.Min(t1, Math.Max(a, b));
-                    miss = t0 > t1;
-                }
-                if (!miss && t0 <= best) { best = t0; hit = new RaycastHit { collider = c, point = ray.GetPoint(t0) }; }
+                float t0 = Enter(ray, c);
+                if (t0 >= 0 && t0 <= best) { best = t0; hit = new RaycastHit { collider = c, point = ray.GetPoint(t0) }; }
             }
             return hit.collider != null;
+        }
+        /// <summary>Every box the ray enters, in no particular order.</summary>
+        public static RaycastHit[] RaycastAll(Ray ray) =>
+            Colliders().Select(c => (c, t0: Enter(ray, c))).Where(h => h.t0 >= 0).Select(h => new RaycastHit { collider = h.c, point = ray.GetPoint(h.t0) }).ToArray();
+        /// <summary>How far along the ray it enters the collider's box, or -1 where it misses.</summary>
+        static float Enter(Ray ray, Collider c)
+        {
+            var (min, max) = c.Bounds;
+            float t0 = 0, t1 = float.PositiveInfinity;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float o = axis == 0 ? ray.origin.x : axis == 1 ? ray.origin.y : ray.origin.z;
+                float d = axis == 0 ? ray.direction.x : axis == 1 ? ray.direction.y : ray.direction.z;
+                float lo = axis == 0 ? min.x : axis == 1 ? min.y : min.z, hi = axis == 0 ? max.x : axis == 1 ? max.y : max.z;
+                if (Math.Abs(d) < 1e-8f) { if (o < lo || o > hi) return -1; continue; }
+                float a = (lo - o) / d, b = (hi - o) / d;
+                t0 = Math.Max(t0, Math.Min(a, b)); t1 = Math.Min(t1, Math.Max(a, b));
+                if (t0 > t1) return -1;
+            }
+            return t0;
         }
     }
 
