@@ -332,6 +332,7 @@ public partial class GameUI : MonoBehaviour
     public void NightButton()
     {
         CompleteCheck = true;      
+        int Day = PlayerPrefs.GetInt("DaysCount");
         // The loop bound is the number of objects tagged CharacterPlayer at this moment, and a is
         // also used as the area index. The code assumes the dogs fill areas 0 to count minus 1 and
         // that Average has at least that many entries.
@@ -363,10 +364,10 @@ public partial class GameUI : MonoBehaviour
                     {
                         PlayerPrefs.SetFloat("EnergyBar" + a, 1);
                     }
-                    // Every dog that passes through here moves the day forward by one. With three
-                    // dogs in this branch, DaysCount goes up by 3 in a single press.
-                    PlayerPrefs.SetInt("PreviousDay", PlayerPrefs.GetInt("DaysCount"));
-                    PlayerPrefs.SetInt("DaysCount", PlayerPrefs.GetInt("DaysCount") + 1);
+                    // The day moves on from the one this press started on, so however many dogs
+                    // pass through here, DaysCount goes up by one a night.
+                    PlayerPrefs.SetInt("PreviousDay", Day);
+                    PlayerPrefs.SetInt("DaysCount", Day + 1);
                 }
             }
             else if ((PlayerPrefs.GetFloat("EnergyBar" + a) < 1) && Average[a] <= 1)
@@ -387,9 +388,9 @@ public partial class GameUI : MonoBehaviour
                     // Both calls are timed at 3 seconds so the loading view shows while the scene
                     // reloads.
                     Invoke("LoadFalse", 3);
-                    Invoke("ReloadScene", 3);
-                    PlayerPrefs.SetInt("PreviousDay", PlayerPrefs.GetInt("DaysCount"));
-                    PlayerPrefs.SetInt("DaysCount", PlayerPrefs.GetInt("DaysCount") + 1);
+                    if (!IsInvoking("ReloadScene")) Invoke("ReloadScene", 3);
+                    PlayerPrefs.SetInt("PreviousDay", Day);
+                    PlayerPrefs.SetInt("DaysCount", Day + 1);
                 }    
                
             }

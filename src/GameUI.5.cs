@@ -310,11 +310,10 @@ public partial class GameUI : MonoBehaviour
                 CharacterTemp[i].transform.parent = InstanceParentObj.transform;
                 CharacterTemp[i].name= MyCharacters[(PlayerPrefs.GetInt("CharacterTracking" + i))].name;
 
-		        // The shared sliders are overwritten for each spawned slot, so they end up showing
-		        // the last filled slot's values.
-		        FoodSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("FoodTask" + i);
-		        BathingSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("BathTask" + i);
-		        TrainSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("TrainTask" + i);
+		        // The shared sliders, like the energy, show the current DogArea's dog, not slot i.
+		        FoodSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("FoodTask" + PlayerPrefs.GetInt("DogArea"));
+		        BathingSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("BathTask" + PlayerPrefs.GetInt("DogArea"));
+		        TrainSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("TrainTask" + PlayerPrefs.GetInt("DogArea"));
 		        
              	// Energy uses the current DogArea rather than slot i, so every pass writes the
              	// same value.

@@ -379,9 +379,9 @@ public partial class GameUI : MonoBehaviour
     }
     void Start()
     {
-        // Forces the tutorial path below and clears the eight smash flags, so every load of this
-        // scene starts from tutorial state.
-        PlayerPrefs.SetInt("TutorialPref", 0);
+        // Writes back the stored tutorial step (0 on a first run, which takes the tutorial path
+        // below) and clears the eight smash flags, whose markers start hidden on every load.
+        PlayerPrefs.SetInt("TutorialPref", PlayerPrefs.GetInt("TutorialPref"));
         PlayerPrefs.SetInt("smashobj1Done", 0);
         PlayerPrefs.SetInt("smashobj2Done", 0);
         PlayerPrefs.SetInt("smashobj3Done", 0);
@@ -400,21 +400,23 @@ public partial class GameUI : MonoBehaviour
         checkDragWater = true;
         smashbtn.SetActive(true);
 
-        // Start has just written 0 to "TutorialPref", so this branch never runs as the code stands
-        // and the menu animators are not reset here.
+        // A saved game past the tutorial's start: the walkers move, the dogs of the taken areas
+        // come back and the main game runs.
         if (PlayerPrefs.GetInt("TutorialPref") != 0)
         {
             GuyMovement.MoveCheck = true;
             CatMovement.MoveCheck = true;
+            MainGameContinue = true;
+            CharacterInstanceStart();
+            Invoke("LoadFalse", 1.75f);
 
             GameObject.Find("MainMenu").GetComponent<Animator>().SetBool("Main", false);
             GameObject.Find("NightButton").GetComponent<Animator>().SetBool("Night", false);
             GameObject.Find("TopBanner").GetComponent<Animator>().SetBool("Bar", false);
         }
 
-        // Always true after the write at the start of Start, so every scene load takes the
-        // tutorial path: character movement is frozen, the tutorial character walks and the camera
-        // starts at the tutorial view.
+        // A first run takes the tutorial path: character movement is frozen, the tutorial
+        // character walks and the camera starts at the tutorial view.
         if (PlayerPrefs.GetInt("TutorialPref") == 0)
         {
             GuyMovement.MoveCheck = false;
@@ -484,7 +486,7 @@ public partial class GameUI : MonoBehaviour
         {
             TutorialCharacterMove();
         }
-        // MainGameContinue is false after Start and "TutorialPref" is 0, so camera control,
+        // On a first run MainGameContinue is false and "TutorialPref" is 0, so camera control,
         // raycasts, the play timer and the pop-ups stay off until other code sets both.
         if (MainGameContinue && PlayerPrefs.GetInt("TutorialPref") != 0)
         {

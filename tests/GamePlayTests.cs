@@ -254,6 +254,25 @@ public class GamePlayTests
         Assert.Equal(1, PlayerPrefs.GetInt("DaysCount"));
     }
 
+    /// <summary>A saved game past the tutorial comes back as it was: its step, its dogs and their
+    /// tasks, the chosen area's bars and the main game; a night is one day however many dogs there are.</summary>
+    [Fact]
+    public void SavedGameComesBackPastTheTutorial()
+    {
+        var game = Arrive(Game.Prefs(("TutorialPref", 30), ("BedDetected0", 1), ("BedDetected1", 1), ("AreaCheck0", 1), ("AreaCheck1", 1),
+            ("CharacterTracking1", 1), ("FoodTask0", 0.8f), ("FoodTask1", 0.3f), ("EnergyBar0", 0.5f), ("EnergyBar1", 0.5f)));
+        Assert.Equal(30, PlayerPrefs.GetInt("TutorialPref"));
+        Assert.Equal(2, Dogs().Length);
+        Assert.Equal(0.8f, PlayerPrefs.GetFloat("FoodTask0"));
+        Assert.Contains("fill=0.8 ", game.Show("FoodSlider"));
+        float played = PlayerPrefs.GetFloat("TotalTimePlay");
+        game.Do("wait 1");
+        Assert.True(PlayerPrefs.GetFloat("TotalTimePlay") > played);
+        game.Do("click GameUI.NightButton", "wait 3.1");
+        Assert.Equal(1, PlayerPrefs.GetInt("DaysCount"));
+        Assert.Equal(2, Dogs().Length);
+    }
+
     [Fact]
     public void NewDogArrivesInTheFirstFreeAreaOnceItsBedIsOn()
     {
