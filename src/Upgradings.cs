@@ -91,7 +91,7 @@ public class Upgradings : MonoBehaviour
                     PlayerPrefs.SetInt("GardenUnlock", 1);
                 }
                 DialogueUnlock.SetActive(true);
-                DialogueUnlock.transform.GetChild(2).GetComponent<Text>().text = "Unlock Garden " + LobbyLevel.ToString();
+                DialogueUnlock.transform.GetChild(2).GetComponent<Text>().text = "Unlock Garden " + (PlayerPrefs.GetInt("GardenUnlock") + 1).ToString();
                 DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", true);
                 DialogueCheck = 4;
 
@@ -102,7 +102,7 @@ public class Upgradings : MonoBehaviour
                     PlayerPrefs.SetInt("ObstacleUnlock", 1);
                 }
                 DialogueUnlock.SetActive(true);
-                DialogueUnlock.transform.GetChild(2).GetComponent<Text>().text = "Unlock Obstacles " + LobbyLevel.ToString();
+                DialogueUnlock.transform.GetChild(2).GetComponent<Text>().text = "Unlock Obstacles " + (PlayerPrefs.GetInt("ObstacleUnlock") + 1).ToString();
                 DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", true);
                 DialogueCheck = 5;
 
@@ -252,17 +252,21 @@ public class Upgradings : MonoBehaviour
 
                 break;
             case 2:
-                if (PlayerPrefs.GetInt("CurrentLvl") >= 4 && PlayerPrefs.GetInt("LobbyUnlock") == 2 && PlayerPrefs.GetInt("Gold") == 200)
+                if (PlayerPrefs.GetInt("CurrentLvl") >= 4 && PlayerPrefs.GetInt("LobbyUnlock") == 2 && PlayerPrefs.GetInt("Gold") >= 200)
                 {
-                    PlayerPrefs.SetInt("EnclosureUnlock", 2);
+                    PlayerPrefs.SetInt("LobbyUnlock", 3);
+                    PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - 200);
+                    DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", false);
                 }
                 else if(PlayerPrefs.GetFloat("CurrentXP") >= 7 && PlayerPrefs.GetInt("LobbyUnlock") == 3)
                 {
-                    PlayerPrefs.SetInt("EnclosureUnlock", 3);
+                    PlayerPrefs.SetInt("LobbyUnlock", 4);
+                    DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", false);
                 }
                 else if(PlayerPrefs.GetFloat("CurrentXP") >= 7 && PlayerPrefs.GetInt("LobbyUnlock") == 4)
                 {
-                    PlayerPrefs.SetInt("EnclosureUnlock", 4);
+                    PlayerPrefs.SetInt("LobbyUnlock", 5);
+                    DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", false);
                 }
 				else
 				{
@@ -274,7 +278,8 @@ public class Upgradings : MonoBehaviour
                 // need at least 4 and take no gold.
                 if (PlayerPrefs.GetFloat("CurrentXP") >= 4)
                 {
-                    PlayerPrefs.SetInt("BathroomUnlock", 2);
+                    PlayerPrefs.SetInt("BathroomUnlock", PlayerPrefs.GetInt("BathroomUnlock") + 1);
+                    DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", false);
                 }
                 else
                 {
@@ -284,7 +289,8 @@ public class Upgradings : MonoBehaviour
             case 4:
                 if (PlayerPrefs.GetFloat("CurrentXP") >= 4)
                 {
-                    PlayerPrefs.SetInt("GardenUnlock", 2);
+                    PlayerPrefs.SetInt("GardenUnlock", PlayerPrefs.GetInt("GardenUnlock") + 1);
+                    DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", false);
                 }
                 else
                 {
@@ -294,7 +300,8 @@ public class Upgradings : MonoBehaviour
             case 5:
                 if (PlayerPrefs.GetFloat("CurrentXP") >= 4)
                 {
-                    PlayerPrefs.SetInt("ObstacleUnlock", 2);
+                    PlayerPrefs.SetInt("ObstacleUnlock", PlayerPrefs.GetInt("ObstacleUnlock") + 1);
+                    DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", false);
                 }
                 else
                 {

@@ -167,22 +167,31 @@ public class GamePlayTests
         Assert.Equal(2, PlayerPrefs.GetInt("BathroomUnlock"));
         Assert.Equal(2, PlayerPrefs.GetInt("GardenUnlock"));
         Assert.Equal(2, PlayerPrefs.GetInt("ObstacleUnlock"));
+        Assert.Contains("UpgradeDialogue=False", game.Show("DialogueUnlock"));
         game.Do("click Upgradings.ButtonController Bathroom");
         Assert.Contains("text=\"Unlock Bathroom 3\"", game.Show("DialogueUnlock.2"));
         game.Do("click Upgradings.No");
         Assert.Contains("UpgradeDialogue=False", game.Show("DialogueUnlock"));
+        game.Do("click Upgradings.ButtonController Bathroom", "click Upgradings.Yes");
+        Assert.Equal(3, PlayerPrefs.GetInt("BathroomUnlock"));
     }
 
-    /// <summary>The lobby upgrade reads the level as the night stores it, the int "CurrentLvl".</summary>
+    /// <summary>The lobby upgrade reads the level as the night stores it, the int "CurrentLvl", and
+    /// raises the lobby for 200 of any larger amount of gold, leaving the enclosures as they were.</summary>
     [Fact]
     public void LobbyUpgradeNeedsLevelFour()
     {
-        var game = Lobby(Game.Prefs(("CurrentLvl", 3), ("LobbyUnlock", 2), ("Gold", 200), ("EnclosureUnlock", 1)))
+        var game = Lobby(Game.Prefs(("CurrentLvl", 3), ("LobbyUnlock", 2), ("Gold", 300), ("EnclosureUnlock", 1)))
             .Do("click GameUI.UpgradeButtonOn", "click Upgradings.ButtonController Lobby", "click Upgradings.Yes");
-        Assert.Equal(1, PlayerPrefs.GetInt("EnclosureUnlock"));
+        Assert.Equal(2, PlayerPrefs.GetInt("LobbyUnlock"));
         PlayerPrefs.SetInt("CurrentLvl", 4);
-        game.Do("click Upgradings.ButtonController Lobby", "click Upgradings.Yes");
-        Assert.Equal(2, PlayerPrefs.GetInt("EnclosureUnlock"));
+        game.Do("click Upgradings.ButtonController Lobby");
+        Assert.Contains("text=\"Unlock Lobby 3\"", game.Show("DialogueUnlock.2"));
+        game.Do("click Upgradings.Yes");
+        Assert.Equal(3, PlayerPrefs.GetInt("LobbyUnlock"));
+        Assert.Equal(100, PlayerPrefs.GetInt("Gold"));
+        Assert.Equal(1, PlayerPrefs.GetInt("EnclosureUnlock"));
+        Assert.Contains("UpgradeDialogue=False", game.Show("DialogueUnlock"));
     }
 
     [Fact]
