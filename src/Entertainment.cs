@@ -60,9 +60,9 @@ public class Entertainment : MonoBehaviour
                 }
                 if (distance < 1)
                 {
-                    // Random.Range with float bounds returns any float between them, both ends
-                    // included.
-                    wayPointnumber = Random.Range(12f, 16f);
+                    // Random.Range with int bounds leaves out the upper one, so the next state is
+                    // one of 12 to 16.
+                    wayPointnumber = Random.Range(12, 17);
                 }
             }
             
@@ -79,7 +79,7 @@ public class Entertainment : MonoBehaviour
                 }
                 if (distance < 1)
                 {
-                    wayPointnumber = Random.Range(11f, 16f);
+                    wayPointnumber = Random.Range(12, 17);
                 }
             }
 
@@ -96,7 +96,7 @@ public class Entertainment : MonoBehaviour
                 }
                 if (distance < 1)
                 {
-                    wayPointnumber = Random.Range(11f, 16f);
+                    wayPointnumber = Random.Range(12, 17);
                 }
             }
 
@@ -114,7 +114,7 @@ public class Entertainment : MonoBehaviour
                 }
                 if (distance < 1)
                 {
-                    wayPointnumber = Random.Range(11f, 16f);
+                    wayPointnumber = Random.Range(12, 17);
                 }
               
             }
@@ -133,7 +133,7 @@ public class Entertainment : MonoBehaviour
                 }
                 if (distance < 1)
                 {
-                    wayPointnumber = Random.Range(11f, 16f);
+                    wayPointnumber = Random.Range(12, 17);
                 }
 
               
@@ -153,7 +153,7 @@ public class Entertainment : MonoBehaviour
                 if (distance < 1)
                 {
                     // The only draw whose upper bound reaches 17.
-                    wayPointnumber = Random.Range(11f, 17f);
+                    wayPointnumber = Random.Range(12, 18);
                 }
 
 
@@ -172,7 +172,7 @@ public class Entertainment : MonoBehaviour
                 }
                 if (distance < 1)
                 {
-                    wayPointnumber = Random.Range(11f, 16f);
+                    wayPointnumber = Random.Range(12, 17);
                 }
 
               

@@ -96,7 +96,7 @@ public class TrackingCamera : MonoBehaviour {
                     }
                 } else if (WayPoint == 4) {
                     float WayPointcheck = (FollowObj[3].transform.position - MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.transform.position).magnitude;
-                    if (WayPointcheck > 1 && WayPointcheck < 1) {
+                    if (WayPointcheck > 12 && WayPointcheck < 15) {
                         MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.GetComponent<Animation>()["idle"].speed = 1f;
                         MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.GetComponent<Animation>().Play("idle");
                         MainScriptObj.GetComponent<GameUI>().EnergyFill.GetComponent<UnityEngine.UI.Image>().fillAmount -= 0.25f;

@@ -147,6 +147,18 @@ public class FieldTests
         game.Do("wait 3");
         Assert.Equal(stopped, dog.position);
         Assert.False(On("DiggingButton"));
+
+        // The same at the last stage, reached by carrying the dog onto each point in turn.
+        game = Tracking();
+        dog = GameUI.Instance.InstantiatedCharacter.transform;
+        game.Do("point FollowObj0");
+        for (int i = 0; i < 3; i++) { dog.position = GameObject.Find("FollowObj" + i).transform.position; game.Do("wait 0.1"); }
+        dog.position = GameObject.Find("FollowObj3").transform.position + new Vector3(0, 0, -13);
+        game.Do("wait 0.1");
+        Assert.Contains("fill=0.75", game.Show("EnergyFill"));
+        Assert.Contains("clip=idle", game.Show(dog.name));
+        game.Do("wait 6");
+        Assert.False(On("DiggingButton"));
     }
 
     [Fact]
@@ -161,8 +173,11 @@ public class FieldTests
         var dog = GameObject.FindGameObjectWithTag("CharacterPlayer").transform;
         game.Do("wait 1");
         Assert.Contains("clip=run", game.Show(dog.name));
-        game.Do("wait 12");
-        Assert.True((dog.position - GameObject.Find("EntertainWayPoint0").transform.position).magnitude < 1.5f);
+        Vector3 point = GameObject.Find("EntertainWayPoint0").transform.position;
+        game.Do("wait 4");
+        Assert.True((dog.position - point).magnitude < 1.5f);
+        game.Do("wait 8");
+        Assert.True((dog.position - point).magnitude > 5);
         game.Do("click GameUI.Back");
         Assert.Equal(0, PlayerPrefs.GetInt("Entertain"));
         Assert.Contains("Bar=True", game.Show("TopBanner"));
