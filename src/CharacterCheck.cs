@@ -36,10 +36,8 @@ public class CharacterCheck : MonoBehaviour {
 		}
 
 		if (this.gameObject.name == "AreaCheck1" && other.gameObject.tag == "CharacterPlayer") {
-			// Unlike the other areas, this name is overwritten on every entry, even while the flag
-			// is already 1.
-			playerName[1] = other.gameObject.name;
 			if (PlayerPrefs.GetInt("AreaCheck1") == 0) {
+				playerName[1] = other.gameObject.name;
 				PlayerPrefs.SetInt("AreaCheck1", 1);
 			}
 		}

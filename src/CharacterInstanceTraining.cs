@@ -23,6 +23,6 @@ public class CharacterInstanceTraining : MonoBehaviour {
         }
     }
     private void OnDisable() {
-        Destroy(ParentInstance.transform.GetChild(0).gameObject);
+        if (ParentInstance.transform.childCount > 0) Destroy(ParentInstance.transform.GetChild(0).gameObject);
     }
 }

@@ -12,9 +12,11 @@ public class DogRun : MonoBehaviour {
         CharacterTemporary = Instantiate(Characters[PlayerPrefs.GetInt("DogArea")], StartandEndPoint.transform.position, StartandEndPoint.transform.rotation);
     }
     /// <summary>
-    /// Destroying the clone here stops repeated enables from stacking dogs.
+    /// Destroying the clone here stops repeated enables from stacking dogs; the start/end collider
+    /// is switched back on.
     /// </summary>
     private void OnDisable() {
+        StartandEndPoint.GetComponent<BoxCollider>().enabled = true;
         Destroy(CharacterTemporary);
     }
 }

@@ -38,7 +38,8 @@ public class DogTraining : MonoBehaviour {
     private float rotationSpeed = 2.5f;
     /// <summary>
     /// Each pose flag lets its crossfade fire once instead of every frame. The flags are set back
-    /// to true when a point is reached.
+    /// to true when a point is reached, and the run flag, which the final leg leaves cleared, on
+    /// every enable.
     /// </summary>
     private bool changePoseWalk = true;
     private bool changePoseRun = true;
@@ -49,6 +50,7 @@ public class DogTraining : MonoBehaviour {
         
         TotalTime = 4.5f;
         wayPointnumber = 0;
+        changePoseRun = true;
         CountingHurdles = 0;
         TrainCountingDialogue.SetActive(false);
         MainScriptObj.GetComponent<GameUI>().countText.gameObject.SetActive(true);

@@ -104,9 +104,8 @@ public partial class GameUI : MonoBehaviour
             {
         		StandsBool = true;
 	            Stands(); 
-	            // An all-zero quaternion is not a unit rotation; it is written directly rather
-	            // than facing the area's midpoint.
-	            CharacterTemp[0].transform.rotation = new Quaternion(0,0,0,0);
+	            // The identity rotation, written directly rather than facing the area's midpoint.
+	            CharacterTemp[0].transform.rotation = new Quaternion(0,0,0,1);
 	            TutorialcharacterMove = false; 
 	            // Clearing both the flag and the stage ends the tutorial walk; Tutorialwaypoint 0
 	            // matches none of the branches above.
@@ -350,9 +349,8 @@ public partial class GameUI : MonoBehaviour
 	}
 	void CharacterMovementInHut(int RandVal)
 	{
-		// GameObject.Find returns only active objects, so an inactive area yields null rather than
-		// false here.
-		if(GameObject.Find("Area" + PlayerPrefs.GetInt("DogArea")).activeInHierarchy)
+		// GameObject.Find returns only active objects, so an inactive area yields null.
+		if(GameObject.Find("Area" + PlayerPrefs.GetInt("DogArea")) != null)
 		{
 			CharacterTemp[PlayerPrefs.GetInt("DogArea")].GetComponent<Animator>().CrossFade(AnimatorName + "Walk", CrossfadeVal);
 			// Vector3.Slerp clamps its fraction to 1, so 1.5 moves the pet straight to the chosen

@@ -643,9 +643,8 @@ public partial class GameUI : MonoBehaviour
         currentTime += Time.deltaTime;
         PlayerPrefs.SetFloat("TotalTimePlay", currentTime);
         System.TimeSpan time = System.TimeSpan.FromSeconds(currentTime);
-        // TimeSpan.Hours wraps at 24, so the days are dropped. For example, 90061 seconds displays
-        // as 01H:01M:01S.
-        timerFormatted = string.Format("{0:D2}H:{1:D2}M:{2:D2}S", time.Hours, time.Minutes, time.Seconds);
+        // Whole hours, days included: 90061 seconds displays as 25H:01M:01S.
+        timerFormatted = string.Format("{0:D2}H:{1:D2}M:{2:D2}S", (int)time.TotalHours, time.Minutes, time.Seconds);
     }
 
     #region TaskCompleteCode
@@ -661,13 +660,18 @@ public partial class GameUI : MonoBehaviour
         // CharacterPlayer objects, or hits a locked area, the scene is reloaded instead.
         if (LengthCheck < GameObject.FindGameObjectsWithTag("CharacterPlayer").Length && PlayerPrefs.GetInt("AreaCheck" + LengthCheck) == 1)
         {
-            // The next popup is shown only when that area's average reaches 1. Otherwise nothing
-            // happens and LengthCheck stays where it is.
+            // The next popup is shown only when that area's average reaches 1. Otherwise that
+            // area is passed over for the next one.
             if (Average[LengthCheck] >= 1 && PlayerPrefs.GetInt("AreaCheck" + LengthCheck) == 1)
             {
                 Invoke("TaskCompleteAnim", 1.5f);
                 TaskCompletionCheck();
                 LengthCheck++;
+            }
+            else
+            {
+                LengthCheck++;
+                TaskCompleteClose();
             }
 
         }

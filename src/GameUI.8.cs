@@ -427,13 +427,13 @@ public partial class GameUI : MonoBehaviour {
         DialoguesPopUpBool = false;
     }
     /// <summary>
-    /// Both checks use DialogueNum for the animator, so DialogueNum must still match the dialog
-    /// that was shown when this fires 3 s later.
+    /// The train check clears the flag on the "Train" button that set it; the bath check uses
+    /// DialogueNum, so DialogueNum must still match the dialog that was shown 3 s earlier.
     /// </summary>
     void DialoguePopUpAnimFalse() {
         if (DialougesTask[0].activeInHierarchy)
         {
-            DialougesTask[DialogueNum].GetComponent<Animator>().SetBool("PopsT", false);
+            GameObject.Find("Train").GetComponent<Animator>().SetBool("PopsT", false);
             Invoke("DialoguePopUpFalse", 1.5f);
         }
             

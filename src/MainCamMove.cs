@@ -16,10 +16,10 @@ public class MainCamMove : MonoBehaviour
         // Panning runs only while CamFunctionality.CamMove is false and TutorialPref is nonzero.
         if (!CamFunctionality.CamMove && PlayerPrefs.GetInt("TutorialPref") != 0)
         {
-                if (Input.touchCount == 0)
+                if (Input.touchCount == 0 && !Input.GetMouseButton(0))
                 {
-                    // Lifting every touch clears the anchor, so the next touch starts without a
-                    // jump.
+                    // Lifting every touch and the mouse button clears the anchor, so the next
+                    // touch starts without a jump.
                     oldTouchPositions[0] = null;
                     oldTouchPositions[1] = null;
                 }

@@ -16,9 +16,8 @@ public class TotalStatsInfo : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        // With the "###" format an XP of 0 prints as an empty string, and 1234 prints as "1234"
-        // with no separator.
-        XPText.GetComponent<Text>().text = PlayerPrefs.GetInt("CurrentTotalXP").ToString("###");
+        // An XP of 0 prints as "0", and 1234 prints as "1234" with no separator.
+        XPText.GetComponent<Text>().text = PlayerPrefs.GetInt("CurrentTotalXP").ToString();
         LevelText.GetComponent<Text>().text = (PlayerPrefs.GetInt("CurrentLvl")).ToString();
         DaysPlayedText.GetComponent<Text>().text = (PlayerPrefs.GetInt("DaysCount")).ToString();
         GoldCollectedText.GetComponent<Text>().text = (PlayerPrefs.GetInt("TotalGold")).ToString();
