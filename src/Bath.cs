@@ -135,7 +135,7 @@ public class Bath : MonoBehaviour
             else
             {
                 RotateDialogue.SetActive(true);
-                RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("Drains before toweling , complete rest of tasks").ToString();
+                RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "Drains before toweling , complete rest of tasks";
                 RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
             }
         }
@@ -270,7 +270,7 @@ public class Bath : MonoBehaviour
             else
             {
                 RotateDialogue.SetActive(true);
-                RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("500 Gold required to unlock").ToString();
+                RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "500 Gold required to unlock";
                 RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
             }
         }
@@ -283,7 +283,7 @@ public class Bath : MonoBehaviour
             else
             {
                 RotateDialogue.SetActive(true);
-                RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("1000 Gold required to unlock").ToString();
+                RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "1000 Gold required to unlock";
                 RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
             }
         }

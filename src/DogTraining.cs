@@ -171,9 +171,9 @@ public class DogTraining : MonoBehaviour {
                                 // Highlights the expected button in white and the others in blue:
                                 // child 2 for Tap, child 1 for SwipeUp and child 3 for SwipeDown.
                                 if (PlayerPrefs.GetInt("TrainTutorial") == 1 && distance>1f) {
-                                    DogTrainPanel.transform.GetChild(2).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.white, 0.25f, false, true);
-                                    DogTrainPanel.transform.GetChild(1).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
-                                    DogTrainPanel.transform.GetChild(3).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
+                                    DogTrainPanel.transform.GetChild(2).GetComponent<Image>().CrossFadeColor(Color.white, 0.25f, false, true);
+                                    DogTrainPanel.transform.GetChild(1).GetComponent<Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
+                                    DogTrainPanel.transform.GetChild(3).GetComponent<Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
                                 }
                                 
                                 break;
@@ -181,18 +181,18 @@ public class DogTraining : MonoBehaviour {
                                     waypoints++;
                                 }
                                 if (PlayerPrefs.GetInt("TrainTutorial") == 1 && distance > 1f) {
-                                    DogTrainPanel.transform.GetChild(1).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.white, 0.5f, false, true);
-                                    DogTrainPanel.transform.GetChild(2).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
-                                    DogTrainPanel.transform.GetChild(3).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.blue, 0.5f, false, true);
+                                    DogTrainPanel.transform.GetChild(1).GetComponent<Image>().CrossFadeColor(Color.white, 0.5f, false, true);
+                                    DogTrainPanel.transform.GetChild(2).GetComponent<Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
+                                    DogTrainPanel.transform.GetChild(3).GetComponent<Image>().CrossFadeColor(Color.blue, 0.5f, false, true);
                                 }
                                 break;
                             case 3: if (distance < 2f && distance > 1f && GameUI.SwipeDown && PlayerPrefs.GetInt("Swipe") == 3) {
                                     waypoints++;
                                 }
                                 if (PlayerPrefs.GetInt("TrainTutorial") == 1 && distance > 1f) {
-                                    DogTrainPanel.transform.GetChild(3).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.white, 0.5f, false, true);
-                                    DogTrainPanel.transform.GetChild(2).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
-                                    DogTrainPanel.transform.GetChild(1).GetComponent<UnityEngine.UI.Image>().CrossFadeColor(Color.blue, 0.5f, false, true);
+                                    DogTrainPanel.transform.GetChild(3).GetComponent<Image>().CrossFadeColor(Color.white, 0.5f, false, true);
+                                    DogTrainPanel.transform.GetChild(2).GetComponent<Image>().CrossFadeColor(Color.blue, 0.25f, false, true);
+                                    DogTrainPanel.transform.GetChild(1).GetComponent<Image>().CrossFadeColor(Color.blue, 0.5f, false, true);
                                 }
                                 break;
                         }
@@ -249,7 +249,7 @@ public class DogTraining : MonoBehaviour {
                         SmoothFollow.FrontView = true;
                         Target.transform.GetChild(9).gameObject.SetActive(true);
                         Target.transform.GetChild(9).GetChild(0).gameObject.SetActive(true);
-                        Target.transform.GetChild(9).GetChild(0).transform.GetComponent<Animator>().SetBool("EnergyShow",true);
+                        Target.transform.GetChild(9).GetChild(0).GetComponent<Animator>().SetBool("EnergyShow",true);
                         Target.transform.GetChild(9).GetChild(0).LookAt(GameObject.Find("TrainingCam").transform);
                         Target.transform.GetChild(9).GetChild(1).gameObject.SetActive(true);
                         Target.transform.GetChild(9).GetChild(1).LookAt(GameObject.Find("TrainingCam").transform);
@@ -283,14 +283,14 @@ public class DogTraining : MonoBehaviour {
         return waypoints;
     }
     void EnergyDeduct() {
-        GameObject.Find("Canvas").GetComponent<GameUI>().EnergyFill.GetComponent<UnityEngine.UI.Image>().fillAmount -= 0.25f;
-        PlayerPrefs.SetFloat("EnergyBar" + PlayerPrefs.GetInt("DogArea"), GameObject.Find("Canvas").GetComponent<GameUI>().EnergyFill.GetComponent<UnityEngine.UI.Image>().fillAmount);
+        GameObject.Find("Canvas").GetComponent<GameUI>().EnergyFill.GetComponent<Image>().fillAmount -= 0.25f;
+        PlayerPrefs.SetFloat("EnergyBar" + PlayerPrefs.GetInt("DogArea"), GameObject.Find("Canvas").GetComponent<GameUI>().EnergyFill.GetComponent<Image>().fillAmount);
     }
     void TrainingTotalCountText() {
         // Shown as e.g. "7 / 10" when CountingHurdles is 7.
-        TrainCountingDialogue.transform.GetChild(0).GetComponent<Text>().text = CountingHurdles+(" / 10").ToString();
-        TrainCountingDialogue.transform.GetChild(1).GetComponent<Text>().text = "Well Done . You Have Completed "+ CountingHurdles + ("/10 Obsatcles").ToString();
-        TrainCountingDialogue.gameObject.SetActive(true);
+        TrainCountingDialogue.transform.GetChild(0).GetComponent<Text>().text = CountingHurdles+" / 10";
+        TrainCountingDialogue.transform.GetChild(1).GetComponent<Text>().text = "Well Done . You Have Completed "+ CountingHurdles + "/10 Obsatcles";
+        TrainCountingDialogue.SetActive(true);
         TrainCountingDialogue.GetComponent<Animator>().SetBool("Counting", true);
         // Drops every pending Invoke on this component, including ones queued while the dog stayed
         // at the finish.

@@ -172,7 +172,7 @@ public class DogTrainingControl : MonoBehaviour
         if (changePoseWalk)
         {
             Invoke("ActionControl", 1.5f);
-            Target.gameObject.GetComponent<Animation>().CrossFade("walk", CrossfadeVal);
+            Target.GetComponent<Animation>().CrossFade("walk", CrossfadeVal);
         }
     }
     public void Run()
@@ -180,7 +180,7 @@ public class DogTrainingControl : MonoBehaviour
         if (changePoseRun)
         {
             Invoke("ActionControl", 1.5f);
-            Target.gameObject.GetComponent<Animation>().CrossFade("run", CrossfadeVal);
+            Target.GetComponent<Animation>().CrossFade("run", CrossfadeVal);
         }
     }
 
@@ -188,7 +188,7 @@ public class DogTrainingControl : MonoBehaviour
     public void Idle()
     {
 
-        Target.gameObject.GetComponent<Animation>().CrossFade("idle", CrossfadeVal);
+        Target.GetComponent<Animation>().CrossFade("idle", CrossfadeVal);
     }
 
 
@@ -214,11 +214,11 @@ public class DogTrainingControl : MonoBehaviour
     public void TrainingTotalCountText()
     {
 
-        TrainCountingDialogue.transform.GetChild(0).GetComponent<Text>().text = (CountingHurdles) +(" / 10").ToString();
-        TrainCountingDialogue.transform.GetChild(1).GetComponent<Text>().text = "Well Done . You Have Completed " +(CountingHurdles) + ("/10 Obsatcles").ToString();
+        TrainCountingDialogue.transform.GetChild(0).GetComponent<Text>().text = CountingHurdles + " / 10";
+        TrainCountingDialogue.transform.GetChild(1).GetComponent<Text>().text = "Well Done . You Have Completed " + CountingHurdles + "/10 Obsatcles";
 
         // Shown before the Animator flag is set so the animation plays on an active object.
-        TrainCountingDialogue.gameObject.SetActive(true);
+        TrainCountingDialogue.SetActive(true);
 
         TrainCountingDialogue.GetComponent<Animator>().SetBool("Counting", true);
 

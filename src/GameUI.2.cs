@@ -293,7 +293,7 @@ public partial class GameUI : MonoBehaviour
             Guide.SetActive(true);
             Guide.GetComponent<Animator>().SetBool("Tutorial", true);
             GuideSound.GetComponent<AudioSource>().Play();
-            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ".ToString();
+            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ";
             Invoke("DialogAnimFalse", 3);
         }
     }
@@ -319,7 +319,7 @@ public partial class GameUI : MonoBehaviour
             MainCam.SetActive(false);
             // Reparenting keeps the character alive under ParentInstance while the tracking camera
             // takes over. Back destroys it when Track is 1.
-            InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], ParentInstance.transform.position, ParentInstance.transform.rotation) as GameObject;
+            InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], ParentInstance.transform.position, ParentInstance.transform.rotation);
             InstantiatedCharacter.transform.parent = ParentInstance.transform;
             TrackingAreaCam.gameObject.SetActive(true);
         }
@@ -328,7 +328,7 @@ public partial class GameUI : MonoBehaviour
             Guide.SetActive(true);
             Guide.GetComponent<Animator>().SetBool("Tutorial", true);
             GuideSound.GetComponent<AudioSource>().Play();
-            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ".ToString();
+            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ";
             Invoke("DialogAnimFalse", 3);
         }
 
@@ -346,7 +346,7 @@ public partial class GameUI : MonoBehaviour
             Guide.SetActive(true);
             Guide.GetComponent<Animator>().SetBool("Tutorial", true);
             GuideSound.GetComponent<AudioSource>().Play();
-            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ".ToString();
+            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ";
             Invoke("DialogAnimFalse", 3);
         }
     }
@@ -383,7 +383,7 @@ public partial class GameUI : MonoBehaviour
         {
             Guide.SetActive(true);
             Guide.GetComponent<Animator>().SetBool("Tutorial", true);
-            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ".ToString();
+            Guide.transform.GetChild(0).GetComponent<Text>().text = "Call it A Day Off ";
             GuideSound.GetComponent<AudioSource>().Play();
             Invoke("DialogAnimFalse", 3);
         }
@@ -445,7 +445,7 @@ public partial class GameUI : MonoBehaviour
 
         // The prefab is chosen by the area's CharacterTracking preference, which must be a valid
         // index into MyCharacters.
-        InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], BathObjInstance.transform.localPosition, BathObjInstance.transform.localRotation) as GameObject;
+        InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], BathObjInstance.transform.localPosition, BathObjInstance.transform.localRotation);
         // Child index 10 of the character prefab is turned on for bathing. Prefabs must keep that
         // child order.
         InstantiatedCharacter.transform.GetChild(10).gameObject.SetActive(true);
@@ -475,7 +475,7 @@ public partial class GameUI : MonoBehaviour
         GameObject.Find("Back").GetComponent<Animator>().SetBool("Back", true);
         // This replaces any character reference still held from an earlier scene without
         // destroying it.
-        InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], smashObjInstance.transform.localPosition, smashObjInstance.transform.localRotation) as GameObject;
+        InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], smashObjInstance.transform.localPosition, smashObjInstance.transform.localRotation);
         // Only the first indicator is shown at the start. Back hides all eight.
         Instance.indicators.transform.GetChild(0).gameObject.SetActive(true);
         // The smash behaviour is added at runtime rather than stored on the prefab.
@@ -506,7 +506,7 @@ public partial class GameUI : MonoBehaviour
         GameObject.Find("MainMenu").GetComponent<Animator>().SetBool("Main", false);
         GameObject.Find("Back").GetComponent<Animator>().SetBool("Back", true);
         // Grooming uses its own cat prefab rather than the per-area MyCharacters entry.
-        InstantiatedGroomCat = Instantiate(GroomingCat, groomObjInstance.transform.localPosition, groomObjInstance.transform.localRotation) as GameObject;
+        InstantiatedGroomCat = Instantiate(GroomingCat, groomObjInstance.transform.localPosition, groomObjInstance.transform.localRotation);
         // Child index 12 is enabled for grooming. Back's play block disables child 12 on
         // InstantiatedCharacter, not on this object.
         InstantiatedGroomCat.transform.GetChild(12).gameObject.SetActive(true);
@@ -534,14 +534,14 @@ public partial class GameUI : MonoBehaviour
         GameObject.Find("NightButton").GetComponent<Animator>().SetBool("Night", false);
         GameObject.Find("MainMenu").GetComponent<Animator>().SetBool("Main", false);
         GameObject.Find("Back").GetComponent<Animator>().SetBool("Back", true);
-        InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], playObjInstance.transform.localPosition, playObjInstance.transform.localRotation) as GameObject;
+        InstantiatedCharacter = Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + PlayerPrefs.GetInt("DogArea"))], playObjInstance.transform.localPosition, playObjInstance.transform.localRotation);
         // Turning off rotation and the collider stops the character from reacting to touches while
         // playing.
         InstantiatedCharacter.GetComponent<ObjectRotator>().enabled = false;
         InstantiatedCharacter.GetComponent<BoxCollider>().enabled = false;
        // Random.Range with int arguments excludes the upper bound, so any ball index is valid. An
        // empty ball array still fails on indexing.
-       Instantiatedball= Instantiate(ball[UnityEngine.Random.Range(0,ball.Length)], ballPos.transform.position, Quaternion.identity) as GameObject;
+       Instantiatedball= Instantiate(ball[UnityEngine.Random.Range(0,ball.Length)], ballPos.transform.position, Quaternion.identity);
         InstantiatedCharacter.AddComponent<PlayingCat>();
         Invoke("PlayPref", 1.75f);
         Invoke("LoadFalse", 2);

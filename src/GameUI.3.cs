@@ -470,7 +470,7 @@ public partial class GameUI : MonoBehaviour
                             BathingPanel.GetComponent<Bath>().RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
                             // The rotate prompt text differs per stage: shower, soap, shower again
                             // and dry.
-                            BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("Rotate Dog to Shower on other side").ToString();
+                            BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "Rotate Dog to Shower on other side";
                         }
                         // Finishing the shower hands off to the soap. SoapBool is set and
                         // ShowerBool is cleared, and the slider swaps child 2 for child 3.
@@ -521,7 +521,7 @@ public partial class GameUI : MonoBehaviour
                             DragEnded(name);
                             BathingPanel.GetComponent<Bath>().RotateDialogue.SetActive(true);
                             BathingPanel.GetComponent<Bath>().RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
-                            BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("Rotate Dog to Soap on other side").ToString();
+                            BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "Rotate Dog to Soap on other side";
                         }
                         // Soap lather builds in two parts. Child 2 appears in the first half, and
                         // children 3 and 4 appear between 0.5 and 0.8.
@@ -584,7 +584,7 @@ public partial class GameUI : MonoBehaviour
                             DragEnded(name);
                             BathingPanel.GetComponent<Bath>().RotateDialogue.SetActive(true);
                             BathingPanel.GetComponent<Bath>().RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
-                            BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("Rotate Dog to Shower on other side").ToString();
+                            BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "Rotate Dog to Shower on other side";
                         }
 
                         // The second shower clears the lather in reverse order. Child 3 goes in
@@ -652,7 +652,7 @@ public partial class GameUI : MonoBehaviour
                                 DragEnded(name);
                                 BathingPanel.GetComponent<Bath>().RotateDialogue.SetActive(true);
                                 BathingPanel.GetComponent<Bath>().RotateDialogue.GetComponent<Animator>().SetBool("Rotates", true);
-                                BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = ("Rotate Dog to Dry on other side").ToString();
+                                BathingPanel.GetComponent<Bath>().RotateDialogue.transform.GetChild(0).GetComponent<Text>().text = "Rotate Dog to Dry on other side";
                             }
 
                             // Drying completes the cycle. The coin check is set, ShowerBool is
@@ -680,7 +680,7 @@ public partial class GameUI : MonoBehaviour
                 }
                 else
                 {
-                    BathingPanel.GetComponent<Bath>().DrainButton.transform.GetChild(0).gameObject.gameObject.SetActive(true);
+                    BathingPanel.GetComponent<Bath>().DrainButton.transform.GetChild(0).gameObject.SetActive(true);
                 }
             }
         }

@@ -81,7 +81,7 @@ public partial class GameUI : MonoBehaviour
                     // The spill effect is stored per area index so FalseParticleFood can destroy
                     // the right instance later. It spawns at child 1 of the object named "Food"
                     // plus the area number, which must exist or Find fails.
-                    FoodParticleTemp[PlayerPrefs.GetInt("DogArea")]= (GameObject)Instantiate(FoodParticleObj, GameObject.Find("Food" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).position, GameObject.Find("Food" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).rotation);
+                    FoodParticleTemp[PlayerPrefs.GetInt("DogArea")]= Instantiate(FoodParticleObj, GameObject.Find("Food" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).position, GameObject.Find("Food" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).rotation);
                     Quaternion newRotation = Quaternion.Euler(0, 0, 70);
                     Eating.transform.localRotation = Quaternion.Slerp(Eating.transform.localRotation, newRotation, 1f);
                     FoodDropSound.SetActive(true);
@@ -113,7 +113,7 @@ public partial class GameUI : MonoBehaviour
                     Drinking.transform.localScale = new Vector3(2, 2, 0);
                     Drinking.transform.GetChild(1).gameObject.SetActive(true);
                     Drinking.GetComponent<Image>().enabled = false;       
-                    WaterParticleTemp[PlayerPrefs.GetInt("DogArea")]= (GameObject)Instantiate(WaterParticleObj, GameObject.Find("Water" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).position, GameObject.Find("Water" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).rotation);
+                    WaterParticleTemp[PlayerPrefs.GetInt("DogArea")]= Instantiate(WaterParticleObj, GameObject.Find("Water" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).position, GameObject.Find("Water" + PlayerPrefs.GetInt("DogArea")).transform.GetChild(1).rotation);
                     Quaternion newRotation = Quaternion.Euler(0, 0, 70);
                     WaterDropSound.SetActive(true);
                     Drinking.transform.localRotation = Quaternion.Slerp(Drinking.transform.localRotation, newRotation, 1f);
@@ -145,7 +145,7 @@ public partial class GameUI : MonoBehaviour
             {
                 // The dirt effect spawns at child DirtObjnum of the current area and that dirt
                 // child is then hidden. DestroyDirt runs 3.5 seconds later to remove the effect.
-                DirtParticlesTemp[DirtObjnum] = (GameObject)Instantiate(DirtParticle, AreaObj[PlayerPrefs.GetInt("DogArea")].transform.GetChild(DirtObjnum).position, AreaObj[PlayerPrefs.GetInt("DogArea")].transform.GetChild(DirtObjnum).rotation);
+                DirtParticlesTemp[DirtObjnum] = Instantiate(DirtParticle, AreaObj[PlayerPrefs.GetInt("DogArea")].transform.GetChild(DirtObjnum).position, AreaObj[PlayerPrefs.GetInt("DogArea")].transform.GetChild(DirtObjnum).rotation);
                 AreaObj[PlayerPrefs.GetInt("DogArea")].transform.GetChild(DirtObjnum).gameObject.SetActive(false);
                 Invoke("DestroyDirt", 3.5f);
             }
@@ -247,7 +247,7 @@ public partial class GameUI : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("BathSlideCompleted", 1);
                     InstantiatedCharacter.transform.GetChild(9).gameObject.SetActive(true);
-                    InstantiatedCharacter.transform.GetChild(9).GetChild(0).transform.GetComponent<Animator>().SetBool("EnergyShow", true);
+                    InstantiatedCharacter.transform.GetChild(9).GetChild(0).GetComponent<Animator>().SetBool("EnergyShow", true);
                     InstantiatedCharacter.transform.GetChild(9).GetChild(0).gameObject.SetActive(true);
                     InstantiatedCharacter.transform.GetChild(9).GetChild(0).LookAt(MainCam.transform);
                     Invoke("BarkSoundAndAnim", 1.5f);
@@ -319,7 +319,7 @@ public partial class GameUI : MonoBehaviour
         // The values shown are read from PlayerPrefs for area i, so they show whatever was last
         // saved for that dog.
         StatsCanvas.transform.GetChild(13).GetComponent<Text>().text = PlayerPrefs.GetString("CharactersName" +i);
-        GameObject.Find("DaynName").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetString("CharactersName" + i);
+        GameObject.Find("DaynName").GetComponent<Text>().text = PlayerPrefs.GetString("CharactersName" + i);
 
         FoodSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("FoodTask" + i);
         EntertainSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("EntertainTask" + i);
@@ -345,7 +345,7 @@ public partial class GameUI : MonoBehaviour
                 ExperienceCheck();
                 GoldAdd();
                 TaskCompletedObj.SetActive(true);
-                TaskCompletedObj.transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = 250.ToString();
+                TaskCompletedObj.transform.GetChild(1).GetComponent<Text>().text = 250.ToString();
                 TaskCompletionCheck();
 
                 // Inside this branch Average[a] is already at least 1, so this condition always
@@ -398,7 +398,7 @@ public partial class GameUI : MonoBehaviour
             {
                 Guide.SetActive(true);
                 Guide.GetComponent<Animator>().SetBool("Tutorial",true);
-                Guide.transform.GetChild(0).GetComponent<Text>().text = "Do Some Tasks to Consume Energy then Call it a Day Off ".ToString();
+                Guide.transform.GetChild(0).GetComponent<Text>().text = "Do Some Tasks to Consume Energy then Call it a Day Off ";
             }
         }
         
@@ -419,7 +419,7 @@ public partial class GameUI : MonoBehaviour
         StatsButton.SetActive(false);
         GameObject.Find("DaynNameObj").transform.GetChild(1).gameObject.SetActive(true);
         // The top bar's name label is reused to show the day count.
-        GameObject.Find("DaynName").GetComponent<UnityEngine.UI.Text>().text = PlayerPrefs.GetInt("DaysCount").ToString();
+        GameObject.Find("DaynName").GetComponent<Text>().text = PlayerPrefs.GetInt("DaysCount").ToString();
         GameObject.Find("TopBanner").GetComponent<Animator>().SetBool("Bar", false);
         ButtonMoveSound.GetComponent<AudioSource>().Play();     
     }
@@ -487,7 +487,7 @@ public partial class GameUI : MonoBehaviour
                 PlayerPrefs.SetFloat("EnergyBar" + a, 1);
                 // The prefab is looked up through the value just stored under CharacterTracking,
                 // so the spawned model always matches what was saved for this area.
-                CharacterTemp[a]=(GameObject)Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + a)], CharactersInstanceObj[a].transform.position, CharactersInstanceObj[a].transform.rotation);
+                CharacterTemp[a]=Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + a)], CharactersInstanceObj[a].transform.position, CharactersInstanceObj[a].transform.rotation);
                 CharacterTemp[a].transform.parent = InstanceParentObj.transform;
                 CharacterTemp[a].name = MyCharacters[PlayerPrefs.GetInt("CharacterTracking" + a)].name;
                 FoodSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("FoodTask" + a);
@@ -495,8 +495,8 @@ public partial class GameUI : MonoBehaviour
                 TrainSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("TrainTask" + a);
                 TotalTaskCalculate();
                 TutorialPanel.SetActive(true);
-                TutorialPanel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = PlayerPrefs.GetString("CharactersName" + a).ToString();
-                TutorialPanel.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "A new dog has arrived in your DayCare Center see the tasks which are needed to be completed to make them Cozy at your place".ToString();
+                TutorialPanel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text = PlayerPrefs.GetString("CharactersName" + a);
+                TutorialPanel.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "A new dog has arrived in your DayCare Center see the tasks which are needed to be completed to make them Cozy at your place";
                 TutorialPanel.GetComponent<Animator>().SetBool("Dialouge", true);
                 break;
             }
@@ -521,9 +521,9 @@ public partial class GameUI : MonoBehaviour
             PlayerPrefs.SetFloat("TrainTask0", 1f);
             PlayerPrefs.SetFloat("BathTask0", 1f);
             PlayerPrefs.SetFloat("EnergyBar0", 1);      
-            CharacterTemp[0]=(GameObject)Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking0")], TutorialWayPoint.transform.GetChild(0).position, TutorialWayPoint.transform.GetChild(0).rotation);         
+            CharacterTemp[0]=Instantiate(MyCharacters[PlayerPrefs.GetInt("CharacterTracking0")], TutorialWayPoint.transform.GetChild(0).position, TutorialWayPoint.transform.GetChild(0).rotation);         
             // The tutorial guide is spawned at the first girl waypoint along with the dog.
-            TempGirl = (GameObject)Instantiate(TutorialGirl, GirlWayPoint[0].transform.position, GirlWayPoint[0].transform.rotation);           
+            TempGirl = Instantiate(TutorialGirl, GirlWayPoint[0].transform.position, GirlWayPoint[0].transform.rotation);           
             CharacterTemp[0].transform.parent = InstanceParentObj.transform;
             CharacterTemp[0].name = MyCharacters[PlayerPrefs.GetInt("CharacterTracking0")].name;
             FoodSlider.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("FoodTask0");
@@ -548,7 +548,7 @@ public partial class GameUI : MonoBehaviour
                 // wins CompleteCheckValue.
                 if (PlayerPrefs.GetInt("AreaCheck" + a) == 1 && TaskSlider.transform.GetChild(1).GetChild(0).GetComponent<Image>().fillAmount >= 1 && Average[a] >= 1)
                 {
-                    TaskCompletedObj.transform.GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("CharactersName" + a).ToString();
+                    TaskCompletedObj.transform.GetChild(3).GetComponent<Text>().text = PlayerPrefs.GetString("CharactersName" + a);
                     CompleteCheckValue = a;
                     wayPointnumber = 1;             
                 }

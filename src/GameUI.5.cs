@@ -104,8 +104,8 @@ public partial class GameUI : MonoBehaviour
             {
         		StandsBool = true;
 	            Stands(); 
-	            // The identity rotation, written directly rather than facing the area's midpoint.
-	            CharacterTemp[0].transform.rotation = new Quaternion(0,0,0,1);
+	            // The identity rotation, rather than facing the area's midpoint.
+	            CharacterTemp[0].transform.rotation = Quaternion.identity;
 	            TutorialcharacterMove = false; 
 	            // Clearing both the flag and the stage ends the tutorial walk; Tutorialwaypoint 0
 	            // matches none of the branches above.

@@ -552,20 +552,17 @@ public partial class GameUI : MonoBehaviour
 
             ExperienceFill.GetComponent<Image>().fillAmount = CurrentExperience;
 
-            #region New Logic
-            Vector3 temp = DogAreaCamObj[12].transform.position;
             if (smooth)
             {
                 // Vector3.Slerp also interpolates the vector's length, so the camera position
                 // travels along an arc about the world origin rather than a straight line.
-                MainCam.transform.position = Vector3.Slerp(MainCam.transform.position, temp, smoothSpeed);
+                MainCam.transform.position = Vector3.Slerp(MainCam.transform.position, DogAreaCamObj[12].transform.position, smoothSpeed);
                 MainCam.transform.rotation = Quaternion.Slerp(MainCam.transform.rotation, DogAreaCamObj[12].transform.rotation, smoothSpeed);
             }
             else
             {
-                MainCam.transform.position = temp;
+                MainCam.transform.position = DogAreaCamObj[12].transform.position;
             }
-            #endregion
         }
 
     }
@@ -581,7 +578,7 @@ public partial class GameUI : MonoBehaviour
         Instance.InstantiatedGroomCat.GetComponent<Animation>().Play("AtoC");
     }
 
-    #region rewardvideo
+    #region LobbyPanels
     public void UpgradeButtonOn()
     {
         Transparent = false;

@@ -433,7 +433,7 @@ public partial class GameUI : MonoBehaviour
         Time.timeScale = 1;
         // Keeps the screen awake while playing, since much of the game is watching the pet with
         // few touches.
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         // Writes back the value it reads, so the stored energy is unchanged; if the key for this
         // area is missing, 0 is stored and the bar shows empty.

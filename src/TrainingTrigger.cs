@@ -119,9 +119,9 @@ public class TrainingTrigger : MonoBehaviour
             // 7/10", and the run does not finish.
             if (DogTrainingControl.CountingHurdles < 10)
             {
-                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.transform.GetChild(0).GetComponent<Text>().text = ("Complete all obstacles to Finish").ToString();
-                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.transform.GetChild(1).GetComponent<Text>().text = " You Have Completed " + DogTrainingControl.CountingHurdles + ("/10 Obsatcles").ToString();
-                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.gameObject.SetActive(true);
+                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.transform.GetChild(0).GetComponent<Text>().text = "Complete all obstacles to Finish";
+                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.transform.GetChild(1).GetComponent<Text>().text = " You Have Completed " + DogTrainingControl.CountingHurdles + "/10 Obsatcles";
+                GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.SetActive(true);
                 GameObject.Find("TrainingWayPoint").GetComponent<DogTrainingControl>().TrainCountingDialogue.GetComponent<Animator>().SetBool("Counting", true);
                 Debug.Log(DogTrainingControl.CountingHurdles);
             }

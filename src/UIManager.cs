@@ -21,7 +21,7 @@ public class UIManager : MonoBehaviour
     {
         // The countdown text is refreshed only while rewards are enabled and the button is
         // visible.
-        if (!DailyRewardController.Instance.disable && dailyRewardBtn.gameObject.activeSelf)
+        if (!DailyRewardController.Instance.disable && dailyRewardBtn.activeSelf)
         {
             System.TimeSpan t = DailyRewardController.Instance.TimeUntilReward;
             
@@ -70,7 +70,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     void RewardTellerDialogue()
     {
-        RewardCollect.transform.GetChild(0).GetComponent<Text>().text = "Congratulation" + ("\n\n") +"You have earned "+ roundedReward + (" Coins in Daily Bonus ").ToString();
+        RewardCollect.transform.GetChild(0).GetComponent<Text>().text = "Congratulation" + "\n\n" + "You have earned "+ roundedReward + " Coins in Daily Bonus ";
         RewardCollect.SetActive(true);
     }
     public void RewardOpen()

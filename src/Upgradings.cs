@@ -332,14 +332,14 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "500".ToString();
+                    CostText.text = "500";
                 }
                 else
                 {
                      // Hidden when affordable, so a warning from an earlier opening does not stay
                      // visible.
                      LockTeller.SetActive(false);
-                    CostText.text = "500".ToString();
+                    CostText.text = "500";
                 }
                 break;
             case 2:
@@ -347,12 +347,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "1000".ToString();
+                    CostText.text = "1000";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "1000".ToString();
+                    CostText.text = "1000";
                 }
                 break;
             case 3:
@@ -360,12 +360,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "1500".ToString();
+                    CostText.text = "1500";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "1500".ToString();
+                    CostText.text = "1500";
                 }
                 break;
             case 4:
@@ -373,12 +373,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "1800".ToString();
+                    CostText.text = "1800";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "1800".ToString();
+                    CostText.text = "1800";
                 }
                 break;
             case 5:
@@ -386,12 +386,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "2200".ToString();
+                    CostText.text = "2200";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "2200".ToString();
+                    CostText.text = "2200";
                 }
                 break;
             case 6:
@@ -399,12 +399,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "2500".ToString();
+                    CostText.text = "2500";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "2500".ToString();
+                    CostText.text = "2500";
                 }
                 break;
             case 7:
@@ -412,12 +412,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "Requires Experince Level 24 to unlock";
-                    CostText.text = "2800".ToString();
+                    CostText.text = "2800";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "2800".ToString();
+                    CostText.text = "2800";
                 }
                 break;
             case 8:
@@ -425,12 +425,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "3000".ToString();
+                    CostText.text = "3000";
                 }
                 else
                 {
                    LockTeller.SetActive(false);
-                    CostText.text = "3000".ToString();
+                    CostText.text = "3000";
                 }
                 break;
             case 9:
@@ -438,12 +438,12 @@ public class Upgradings : MonoBehaviour
                 {
                     LockTeller.SetActive(true);
                     LockTeller.transform.GetChild(0).GetComponent<Text>().text = "You have Insufficient Gold to unlock";
-                    CostText.text = "3500".ToString();
+                    CostText.text = "3500";
                 }
                 else
                 {
                     LockTeller.SetActive(false);
-                    CostText.text = "3500".ToString();
+                    CostText.text = "3500";
                 }
                 break;
             default:
