@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static GamePlayTests;
 
-/// <summary>Jobs 14 to 21: the care modes, each from its button to Back.</summary>
+/// <summary>The care modes, each from its button to Back.</summary>
 public class CareTests
 {
     static float Fill(string name) => GameObject.Find(name).GetComponent<UnityEngine.UI.Image>().fillAmount;

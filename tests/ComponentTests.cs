@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using static GamePlayTests;
 
-/// <summary>Job 33: the components placed in the scenes, each seen acting.</summary>
+/// <summary>The components placed in the scenes, each seen acting.</summary>
 public class ComponentTests
 {
     static Transform Named(string name) => Engine.Objects.First(g => g.name == name).transform;

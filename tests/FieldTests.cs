@@ -4,7 +4,7 @@ using UnityStandardAssets.Utility;
 using Xunit;
 using static GamePlayTests;
 
-/// <summary>Jobs 22 to 24: training, tracking and entertainment.</summary>
+/// <summary>Training, tracking and entertainment.</summary>
 public class FieldTests
 {
     static string Energetic(int gold = 0) => Game.Prefs(("EnergyBar0", 1f), ("Gold", gold));

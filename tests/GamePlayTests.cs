@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11 to 13 and 25 to 32: arrival, tutorial, lobby, stats, upgrades, night and new dogs.</summary>
+/// <summary>Arrival, tutorial, lobby, stats, upgrades, night and new dogs.</summary>
 public class GamePlayTests
 {
     internal static Game Arrive(string prefs = null) => new Game(prefs).Do("wait 7", "click MainMenu.Play", "wait 2.1", "wait 6");

@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 10: the splash and the main menu, played from the start.</summary>
+/// <summary>The splash and the main menu, played from the start.</summary>
 public class MenuTests
 {
     static Game Menu(string prefs = null) => new Game(prefs).Do("wait 7");
