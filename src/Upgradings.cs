@@ -67,7 +67,7 @@ public class Upgradings : MonoBehaviour
                 DialogueUnlock.GetComponent<Animator>().SetBool("UpgradeDialogue", true);
                 // Fills the cost text and the insufficient-gold warning before the player can
                 // press Yes.
-                EncloureLockCheck();
+                EnclosureLockCheck();
                 DialogueCheck = 1;
                 
                 break;
@@ -324,7 +324,7 @@ public class Upgradings : MonoBehaviour
     /// match the ones Yes charges. Holding exactly the cost counts as enough, matching the &gt;=
     /// test in Yes. Values outside 1 to 9 leave the text and warning as they were.
     /// </summary>
-    void EncloureLockCheck() {
+    void EnclosureLockCheck() {
         switch (GameUI.LockCheck)
         {
             case 1:
