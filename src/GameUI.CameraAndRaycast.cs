@@ -89,12 +89,11 @@ public partial class GameUI : MonoBehaviour
             {
                 // DogAreaCamObj is indexed by the stored DogArea value, so the array must cover
                 // every area index that can be saved.
-                Vector3 temp = DogAreaCamObj[PlayerPrefs.GetInt("DogArea")].transform.position + offset;
                 // When smooth is false, the camera is not moved in this branch at all, and the
                 // energy and task UI are not refreshed either.
                 if (smooth)
                 {
-                    MainCam.transform.position = Vector3.Lerp(MainCam.transform.position, temp, smoothSpeed);
+                    MainCam.transform.position = Vector3.Lerp(MainCam.transform.position, DogAreaCamObj[PlayerPrefs.GetInt("DogArea")].transform.position + offset, smoothSpeed);
                     MainCam.transform.rotation = Quaternion.Slerp(MainCam.transform.rotation, DogAreaCamObj[PlayerPrefs.GetInt("DogArea")].transform.rotation, smoothSpeed);
                     EnergyFill.GetComponent<Image>().fillAmount = PlayerPrefs.GetFloat("EnergyBar" + PlayerPrefs.GetInt("DogArea"));
                     TotalTaskCalculate();

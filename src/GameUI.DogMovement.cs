@@ -465,7 +465,7 @@ public partial class GameUI : MonoBehaviour
     		MainGameContinue = true;
     		TutorialPanel.SetActive(true);
     		TutorialPanel.GetComponent<Animator>().SetBool("Dialouge", true);
-			TutorialPanel.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "People Bring their Pet Cats at your place\n"+("everyday. Your Task is to fulfill their needs");
+			TutorialPanel.transform.GetChild(0).GetChild(1).GetComponent<Text>().text = "People Bring their Pet Cats at your place\n" + "everyday. Your Task is to fulfill their needs";
 
 		}
 		else
