@@ -43,8 +43,8 @@ public class TouchCamera : MonoBehaviour{
 				transform.position += transform.TransformDirection((Vector3)((oldTouchPositions[0] + oldTouchPositions[1] - screen) * GetComponent<Camera>().orthographicSize / screen.y));
 
 				// Cross product over both lengths gives the sine of the turn. The clamp keeps Asin
-				// in range despite rounding, and 0.0174532925 converts radians to degrees.
-				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / 0.0174532925f));
+				// in range despite rounding, and dividing by Deg2Rad converts radians to degrees.
+				transform.localRotation *= Quaternion.Euler(new Vector3(0, 0, Mathf.Asin(Mathf.Clamp((oldTouchVector.y * newTouchVector.x - oldTouchVector.x * newTouchVector.y) / oldTouchDistance / newTouchDistance, -1, 1)) / Mathf.Deg2Rad));
 				
 				// Fingers spreading to twice the distance halve the orthographic size.
 				GetComponent<Camera>().orthographicSize *= oldTouchDistance / newTouchDistance;

@@ -57,7 +57,6 @@ public class TrackingCamera : MonoBehaviour {
                 }
                 if (WayPoint == 1) {
                     float WayPointcheck = (FollowObj[0].transform.position - MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.transform.position).magnitude;
-                    float DistanceBetween = (FollowObj[0].transform.position - FollowObj[1].transform.position).magnitude;
                     // Straying 12 to 15 units from the current point idles the dog, takes a
                     // quarter of the energy bar and parks the stage at 6.
                     if (WayPointcheck > 12 && WayPointcheck < 15) {
@@ -73,7 +72,6 @@ public class TrackingCamera : MonoBehaviour {
                     }
                 } else if (WayPoint == 2) {
                     float WayPointcheck = (FollowObj[1].transform.position - MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.transform.position).magnitude;
-                    float DistanceBetween = (FollowObj[1].transform.position - FollowObj[2].transform.position).magnitude;
                     if (WayPointcheck > 12 && WayPointcheck < 15) {
                         MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.GetComponent<Animation>()["idle"].speed = 1f;
                         MainScriptObj.GetComponent<GameUI>().InstantiatedCharacter.GetComponent<Animation>().Play("idle");
