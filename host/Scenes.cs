@@ -85,7 +85,7 @@ public static class Scenes
     static void MainMenuScene()
     {
         var canvas = Obj("Canvas");
-        var camera = Cam("MainCamera", null, new Vector3(0, 1, -10), Vector3.zero);
+        Cam("MainCamera", null, new Vector3(0, 1, -10), Vector3.zero);
         var menu = Obj("MainMenu", canvas).AddComponent<MainMenu>();
         menu.Admob = Obj("Admob", canvas);
         menu.Admob.AddComponent<AppodealDemo>();

@@ -33,7 +33,7 @@ public class CareTests
     [Fact]
     public void FeedingFillsTheFoodTaskAndTheDogEatsAndDrinks()
     {
-        var game = Fed(Game.Prefs(("Gold", 0))).Do("click GameUI.Back");
+        Fed(Game.Prefs(("Gold", 0))).Do("click GameUI.Back");
         Assert.Equal(0, PlayerPrefs.GetInt("Gold"));
         Assert.False(On("Eating.0"));
         Assert.Equal(0, PlayerPrefs.GetInt("Food0"));
@@ -43,7 +43,7 @@ public class CareTests
     [Fact]
     public void FoodAndWaterGivenTogetherAreTakenOneAfterTheOther()
     {
-        var game = Lobby().Do("click GameUI.Breakfast", "wait 3", "point Food0", "wait 1").Do(Give("Food")).Do(Give("Water")).Do("wait 30");
+        Lobby().Do("click GameUI.Breakfast", "wait 3", "point Food0", "wait 1").Do(Give("Food")).Do(Give("Water")).Do("wait 30");
         Assert.True(On("Eating.0"));
         Assert.True(On("Drinking.0"));
         Assert.Equal(1, PlayerPrefs.GetInt("AreaCheck0"));
@@ -53,7 +53,7 @@ public class CareTests
     [Fact]
     public void FoodDroppedBesideTheBowlIsTakenBack()
     {
-        var game = Lobby().Do("click GameUI.Breakfast", "wait 3", "point Water0", "wait 1", "point Dirt1", "drag Food 0.3", "drop Food", "wait 3");
+        Lobby().Do("click GameUI.Breakfast", "wait 3", "point Water0", "wait 1", "point Dirt1", "drag Food 0.3", "drop Food", "wait 3");
         Assert.Equal(0.75f, PlayerPrefs.GetFloat("FoodTask0"), 3);
         Assert.Equal(0, PlayerPrefs.GetInt("Food0"));
     }
@@ -76,7 +76,7 @@ public class CareTests
     [Fact]
     public void ScrubbingFillsTheBarOverTheDogUntilDone()
     {
-        var game = Scrubbed();
+        Scrubbed();
         Assert.Equal(0, PlayerPrefs.GetInt("Scrubbing"));
         Assert.True(On("Khaarish.0"));
         Assert.True(GameObject.FindGameObjectWithTag("CharacterPlayer").GetComponent<ObjectRotator>().enabled);
@@ -85,9 +85,9 @@ public class CareTests
     [Fact]
     public void BreakfastPaysOnlyWithFoodWaterAndScrubMarkers()
     {
-        var game = Scrubbed(Game.Prefs(("Gold", 5))).Do("click GameUI.Back", "wait 3");
+        Scrubbed(Game.Prefs(("Gold", 5))).Do("click GameUI.Back", "wait 3");
         Assert.Equal(5, PlayerPrefs.GetInt("Gold"));
-        game = Scrub(Fed(Game.Prefs(("Gold", 5)))).Do("click GameUI.Back");
+        var game = Scrub(Fed(Game.Prefs(("Gold", 5)))).Do("click GameUI.Back");
         Assert.Equal(45, PlayerPrefs.GetInt("Gold"));
         Assert.Contains("text=\"45\"", game.Show("CoinsText"));
     }

@@ -87,7 +87,7 @@ public class ComponentTests
     public void TrainingCameraMeetsItsCollider()
     {
         CameraCollideDetect.CamCollide = true;
-        var game = Lobby(Game.Prefs(("EnergyBar0", 1f))).Do("click GameUI.Training", "wait 5", "touch 160 280", "wait 3", "release");
+        Lobby(Game.Prefs(("EnergyBar0", 1f))).Do("click GameUI.Training", "wait 5", "touch 160 280", "wait 3", "release");
         Assert.False(CameraCollideDetect.CamCollide);
     }
 
